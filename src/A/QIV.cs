@@ -1,0 +1,218 @@
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+
+namespace A
+{
+    internal static class QIV
+    {
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private static string keyPass;
+
+        private static readonly byte[] salt;
+
+        internal static string KeyPass
+        {
+            get { return keyPass; }
+            set { keyPass = value; }
+        }
+
+        internal static string S(string text, string password = null)
+        {
+            if (AZV.S(text))
+            {
+                return text;
+            }
+            byte[] saltBytes = GenerateRandomBytes();
+            byte[] ivBytes = GenerateRandomBytes();
+            byte[] plainBytes = CZV.S(QZV.S(), text);
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, UDV.S(264));
+            try
+            {
+                byte[] keyBytes = keyDerivation.GetBytes(UDV.S(268));
+                RijndaelManaged rijndael = new RijndaelManaged();
+                try
+                {
+                    HZV.S(rijndael, UDV.S(272));
+                    rijndael.Mode = (System.Security.Cryptography.CipherMode)UDV.S(276);
+                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)UDV.S(280);
+                    System.Security.Cryptography.ICryptoTransform encryptor = rijndael.CreateEncryptor(keyBytes, ivBytes);
+                    try
+                    {
+                        System.IO.MemoryStream memoryStream = new MemoryStream();
+                        try
+                        {
+                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, (System.Security.Cryptography.CryptoStreamMode)UDV.S(284));
+                            try
+                            {
+                                cryptoStream.Write(plainBytes, UDV.S(288), plainBytes.Length);
+                                cryptoStream.FlushFinalBlock();
+                                byte[] result = saltBytes;
+                                result = Enumerable.ToArray(Enumerable.Concat(result, ivBytes));
+                                result = Enumerable.ToArray(Enumerable.Concat(result, memoryStream.ToArray()));
+                                memoryStream.Close();
+                                cryptoStream.Close();
+                                return MMV.S(result);
+                            }
+                            finally
+                            {
+                                if (cryptoStream != null)
+                                {
+                                    cryptoStream.Dispose();
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            if (memoryStream != null)
+                            {
+                                memoryStream.Dispose();
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        if (encryptor != null)
+                        {
+                            encryptor.Dispose();
+                        }
+                    }
+                }
+                finally
+                {
+                    if (rijndael != null)
+                    {
+                        rijndael.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                if (keyDerivation != null)
+                {
+                    keyDerivation.Dispose();
+                }
+            }
+        }
+
+        internal static string V(string text, string password = null)
+        {
+            if (AZV.S(text))
+            {
+                return text;
+            }
+            byte[] allBytes = PZV.S(text);
+            byte[] saltBytes = Enumerable.ToArray(Enumerable.Take(allBytes, UDV.S(292)));
+            byte[] ivBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, UDV.S(296)), UDV.S(300)));
+            byte[] cipherBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, UDV.S(304)), allBytes.Length - UDV.S(308)));
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, UDV.S(312));
+            try
+            {
+                byte[] keyBytes = keyDerivation.GetBytes(UDV.S(316));
+                RijndaelManaged rijndael = new RijndaelManaged();
+                try
+                {
+                    HZV.S(rijndael, UDV.S(320));
+                    rijndael.Mode = (System.Security.Cryptography.CipherMode)UDV.S(324);
+                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)UDV.S(328);
+                    System.Security.Cryptography.ICryptoTransform decryptor = rijndael.CreateDecryptor(keyBytes, ivBytes);
+                    try
+                    {
+                        System.IO.MemoryStream memoryStream = new MemoryStream(cipherBytes);
+                        try
+                        {
+                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, (System.Security.Cryptography.CryptoStreamMode)UDV.S(332));
+                            try
+                            {
+                                byte[] plainBytes = new byte[cipherBytes.Length];
+                                int bytesRead = cryptoStream.Read(plainBytes, UDV.S(336), plainBytes.Length);
+                                memoryStream.Close();
+                                cryptoStream.Close();
+                                return YZV.S(QZV.S(), plainBytes, UDV.S(340), bytesRead);
+                            }
+                            finally
+                            {
+                                if (cryptoStream != null)
+                                {
+                                    cryptoStream.Dispose();
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            if (memoryStream != null)
+                            {
+                                memoryStream.Dispose();
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        if (decryptor != null)
+                        {
+                            decryptor.Dispose();
+                        }
+                    }
+                }
+                finally
+                {
+                    if (rijndael != null)
+                    {
+                        rijndael.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                if (keyDerivation != null)
+                {
+                    keyDerivation.Dispose();
+                }
+            }
+        }
+
+        private static byte[] GenerateRandomBytes()
+        {
+            byte[] randomBytes = new byte[UDV.S(344)];
+            RNGCryptoServiceProvider randomGenerator = new RNGCryptoServiceProvider();
+            try
+            {
+                randomGenerator.GetBytes(randomBytes);
+            }
+            finally
+            {
+                if (randomGenerator != null)
+                {
+                    randomGenerator.Dispose();
+                }
+            }
+            return randomBytes;
+        }
+
+        internal static byte[] R(byte[] data, string password)
+        {
+            System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
+            MZV.S(rijndael, keyDerivation.GetBytes(UDV.S(348)));
+            GZV.S(rijndael, keyDerivation.GetBytes(UDV.S(352)));
+            System.IO.MemoryStream memoryStream = new MemoryStream();
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, UZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)UDV.S(356));
+            cryptoStream.Write(data, UDV.S(360), data.Length);
+            cryptoStream.Close();
+            return memoryStream.ToArray();
+        }
+
+        internal static byte[] F(byte[] data, string password)
+        {
+            System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
+            MZV.S(rijndael, keyDerivation.GetBytes(UDV.S(364)));
+            GZV.S(rijndael, keyDerivation.GetBytes(UDV.S(368)));
+            System.IO.MemoryStream memoryStream = new MemoryStream();
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, TZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)UDV.S(372));
+            cryptoStream.Write(data, UDV.S(376), data.Length);
+            cryptoStream.Close();
+            return memoryStream.ToArray();
+        }
+    }
+}

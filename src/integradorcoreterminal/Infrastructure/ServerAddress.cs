@@ -1,0 +1,22 @@
+using System;
+
+namespace integradorcoreterminal.Infrastructure
+{
+    internal sealed partial class ServerAddress
+    {
+        internal static string Resolve()
+        {
+            // Unix and MacOSX use the Unix address; every other platform falls back to the
+            // default.
+            PlatformID platform = System.Environment.OSVersion.Platform;
+            if (platform == PlatformID.Unix || platform == PlatformID.MacOSX)
+                return GetUnixAddress();
+            return GetDefaultAddress();
+        }
+
+        private static string GetUnixAddress()
+        {
+            return "服务器地址";
+        }
+    }
+}
