@@ -36,18 +36,18 @@ namespace A
 
         internal static string L;
 
-        internal static int cv = UDV.S(256);
+        internal static int cv = DataResources.ReadInt32(256);
 
-        internal static int cw = UDV.S(260);
+        internal static int cw = DataResources.ReadInt32(260);
 
-        internal static string Y = DDV.S(1155);
+        internal static string Y = StringResources.GetString(1155);
 
-        internal static string O = AIV.uo(DDV.S(1220));
+        internal static string O = AIV.uo(StringResources.GetString(1220));
 
-        internal static string W = AIV.uo(DDV.S(1257));
+        internal static string W = AIV.uo(StringResources.GetString(1257));
 
-        internal static string J = AIV.uo(DDV.S(1294));
+        internal static string J = AIV.uo(StringResources.GetString(1294));
 
-        internal static string P = AIV.uo(DDV.S(1335));
+        internal static string P = AIV.uo(StringResources.GetString(1335));
     }
 }

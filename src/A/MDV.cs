@@ -10,7 +10,7 @@ namespace A
 
         static MDV()
         {
-            if (Type.GetTypeFromHandle(AER.S()) != null)
+            if (Type.GetTypeFromHandle(StartupTypeProxy.Handle()) != null)
             {
                 moduleHandle = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
             }
@@ -52,7 +52,7 @@ namespace A
                         }
                         else
                         {
-                            parameterTypes[0] = System.Type.GetTypeFromHandle(CER.S());
+                            parameterTypes[0] = System.Type.GetTypeFromHandle(ObjectTypeProxy.Handle());
                         }
                         for (int parameterIndex = 1; parameterIndex < MethodParametersCount; parameterIndex++)
                         {

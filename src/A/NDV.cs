@@ -10,7 +10,7 @@ namespace A
 
         static NDV()
         {
-            if (Type.GetTypeFromHandle(AER.S()) != null)
+            if (Type.GetTypeFromHandle(StartupTypeProxy.Handle()) != null)
             {
                 moduleHandle = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
             }

@@ -26,26 +26,26 @@ namespace A
             byte[] saltBytes = GenerateRandomBytes();
             byte[] ivBytes = GenerateRandomBytes();
             byte[] plainBytes = CZV.S(QZV.S(), text);
-            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, UDV.S(264));
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, DataResources.ReadInt32(264));
             try
             {
-                byte[] keyBytes = keyDerivation.GetBytes(UDV.S(268));
+                byte[] keyBytes = keyDerivation.GetBytes(DataResources.ReadInt32(268));
                 RijndaelManaged rijndael = new RijndaelManaged();
                 try
                 {
-                    HZV.S(rijndael, UDV.S(272));
-                    rijndael.Mode = (System.Security.Cryptography.CipherMode)UDV.S(276);
-                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)UDV.S(280);
+                    HZV.S(rijndael, DataResources.ReadInt32(272));
+                    rijndael.Mode = (System.Security.Cryptography.CipherMode)DataResources.ReadInt32(276);
+                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)DataResources.ReadInt32(280);
                     System.Security.Cryptography.ICryptoTransform encryptor = rijndael.CreateEncryptor(keyBytes, ivBytes);
                     try
                     {
                         System.IO.MemoryStream memoryStream = new MemoryStream();
                         try
                         {
-                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, (System.Security.Cryptography.CryptoStreamMode)UDV.S(284));
+                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(284));
                             try
                             {
-                                cryptoStream.Write(plainBytes, UDV.S(288), plainBytes.Length);
+                                cryptoStream.Write(plainBytes, DataResources.ReadInt32(288), plainBytes.Length);
                                 cryptoStream.FlushFinalBlock();
                                 byte[] result = saltBytes;
                                 result = Enumerable.ToArray(Enumerable.Concat(result, ivBytes));
@@ -102,33 +102,33 @@ namespace A
                 return text;
             }
             byte[] allBytes = PZV.S(text);
-            byte[] saltBytes = Enumerable.ToArray(Enumerable.Take(allBytes, UDV.S(292)));
-            byte[] ivBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, UDV.S(296)), UDV.S(300)));
-            byte[] cipherBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, UDV.S(304)), allBytes.Length - UDV.S(308)));
-            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, UDV.S(312));
+            byte[] saltBytes = Enumerable.ToArray(Enumerable.Take(allBytes, DataResources.ReadInt32(292)));
+            byte[] ivBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(296)), DataResources.ReadInt32(300)));
+            byte[] cipherBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(304)), allBytes.Length - DataResources.ReadInt32(308)));
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, DataResources.ReadInt32(312));
             try
             {
-                byte[] keyBytes = keyDerivation.GetBytes(UDV.S(316));
+                byte[] keyBytes = keyDerivation.GetBytes(DataResources.ReadInt32(316));
                 RijndaelManaged rijndael = new RijndaelManaged();
                 try
                 {
-                    HZV.S(rijndael, UDV.S(320));
-                    rijndael.Mode = (System.Security.Cryptography.CipherMode)UDV.S(324);
-                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)UDV.S(328);
+                    HZV.S(rijndael, DataResources.ReadInt32(320));
+                    rijndael.Mode = (System.Security.Cryptography.CipherMode)DataResources.ReadInt32(324);
+                    rijndael.Padding = (System.Security.Cryptography.PaddingMode)DataResources.ReadInt32(328);
                     System.Security.Cryptography.ICryptoTransform decryptor = rijndael.CreateDecryptor(keyBytes, ivBytes);
                     try
                     {
                         System.IO.MemoryStream memoryStream = new MemoryStream(cipherBytes);
                         try
                         {
-                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, (System.Security.Cryptography.CryptoStreamMode)UDV.S(332));
+                            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(332));
                             try
                             {
                                 byte[] plainBytes = new byte[cipherBytes.Length];
-                                int bytesRead = cryptoStream.Read(plainBytes, UDV.S(336), plainBytes.Length);
+                                int bytesRead = cryptoStream.Read(plainBytes, DataResources.ReadInt32(336), plainBytes.Length);
                                 memoryStream.Close();
                                 cryptoStream.Close();
-                                return YZV.S(QZV.S(), plainBytes, UDV.S(340), bytesRead);
+                                return YZV.S(QZV.S(), plainBytes, DataResources.ReadInt32(340), bytesRead);
                             }
                             finally
                             {
@@ -173,7 +173,7 @@ namespace A
 
         private static byte[] GenerateRandomBytes()
         {
-            byte[] randomBytes = new byte[UDV.S(344)];
+            byte[] randomBytes = new byte[DataResources.ReadInt32(344)];
             RNGCryptoServiceProvider randomGenerator = new RNGCryptoServiceProvider();
             try
             {
@@ -193,11 +193,11 @@ namespace A
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
-            MZV.S(rijndael, keyDerivation.GetBytes(UDV.S(348)));
-            GZV.S(rijndael, keyDerivation.GetBytes(UDV.S(352)));
+            MZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(348)));
+            GZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(352)));
             System.IO.MemoryStream memoryStream = new MemoryStream();
-            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, UZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)UDV.S(356));
-            cryptoStream.Write(data, UDV.S(360), data.Length);
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, UZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(356));
+            cryptoStream.Write(data, DataResources.ReadInt32(360), data.Length);
             cryptoStream.Close();
             return memoryStream.ToArray();
         }
@@ -206,11 +206,11 @@ namespace A
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
-            MZV.S(rijndael, keyDerivation.GetBytes(UDV.S(364)));
-            GZV.S(rijndael, keyDerivation.GetBytes(UDV.S(368)));
+            MZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(364)));
+            GZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(368)));
             System.IO.MemoryStream memoryStream = new MemoryStream();
-            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, TZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)UDV.S(372));
-            cryptoStream.Write(data, UDV.S(376), data.Length);
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, TZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(372));
+            cryptoStream.Write(data, DataResources.ReadInt32(376), data.Length);
             cryptoStream.Close();
             return memoryStream.ToArray();
         }

@@ -137,7 +137,7 @@ namespace A
 				OZV.S(input, iv, 0, 8);
 				bool emptyIv = true;
 				int index = 0;
-				while (index < (int)OXR.S(iv))
+				while (index < (int)ByteArrayLength.Of(iv))
 				{
 					byte b = iv[index];
 					if (b != 0)
@@ -185,7 +185,7 @@ namespace A
 				}
 				OZV.S(input, inputBlock, 0, (int)(KFR.S(input) - position));
 				byte[] finalBlock = YHR.S(cryptoTransform, inputBlock, 0, (int)(KFR.S(input) - position));
-				LMV.S(ResourceDecryptor.decryptBuffer, finalBlock, 0, (int)OXR.S(finalBlock));
+				LMV.S(ResourceDecryptor.decryptBuffer, finalBlock, 0, (int)ByteArrayLength.Of(finalBlock));
 				// The decrypted bytes become the source for inflating, rewound to the start.
 				source = ResourceDecryptor.decryptBuffer;
 				HFR.S(source, 0L);
@@ -230,7 +230,7 @@ namespace A
 			}
 			// When output is null, the remaining raw bytes from the current position are returned.
 			byte[] array = WXR.S((int)(KFR.S(input) - QHR.S(input)));
-			OZV.S(input, array, 0, (int)OXR.S(array));
+			OZV.S(input, array, 0, (int)ByteArrayLength.Of(array));
 			return array;
 		}
 

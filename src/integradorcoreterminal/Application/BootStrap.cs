@@ -18,8 +18,8 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                List<ConnectionListenerBase> listeners = Connection.StartListening<IPEndPoint>((ConnectionType)UDV.S(176), new IPEndPoint(IPAddress.Any, CIV.cv), UDV.S(180) != 0);
-                List<ConnectionListenerBase> otherListeners = Connection.StartListening<IPEndPoint>((ConnectionType)UDV.S(184), new IPEndPoint(IPAddress.Any, CIV.cv), UDV.S(188) != 0);
+                List<ConnectionListenerBase> listeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(176), new IPEndPoint(IPAddress.Any, CIV.cv), DataResources.ReadInt32(180) != 0);
+                List<ConnectionListenerBase> otherListeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(184), new IPEndPoint(IPAddress.Any, CIV.cv), DataResources.ReadInt32(188) != 0);
             }
             catch (Exception Exception)
             {
@@ -33,23 +33,23 @@ namespace integradorcoreterminal.Application
                         .AppendGlobalIncomingPacketHandler<string>("Act/v/d", delegate (PacketHeader header, Connection connection, string payload) {
                         YIV.S("Venta Response: {0}", payload);
                         string remoteAddress = WMV.S(JMV.S(PMV.S(connection)));
-                        char[] separators = new char[UDV.S(240)];
-                        separators[UDV.S(244)] = (char)UDV.S(248);
-                        ServerAddress = remoteAddress.Split(separators)[UDV.S(252)];
+                        char[] separators = new char[DataResources.ReadInt32(240)];
+                        separators[DataResources.ReadInt32(244)] = (char)DataResources.ReadInt32(248);
+                        ServerAddress = remoteAddress.Split(separators)[DataResources.ReadInt32(252)];
                     });
 
                     GizminNetwork.AppendGlobalIncomingPacketHandler<string>("ce/m", delegate (PacketHeader header, Connection connection, string payload) {
-                        string reply = IMV.S(DMV.S(), payload);
+                        string reply = new BootStrap().GetComponentsLocal(payload);
                         connection.SendObject<string>("ce/m/r", reply);
                     });
                 });
 
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
-                YIV.S(DDV.S(336), DDV.S(423));
-                XMV.S(DDV.S(474), DDV.S(517), new IPEndPoint(IPAddress.Broadcast, CIV.cv));
+                YIV.S(StringResources.GetString(336), StringResources.GetString(423));
+                XMV.S(StringResources.GetString(474), StringResources.GetString(517), new IPEndPoint(IPAddress.Broadcast, CIV.cv));
                 TimeSpan elapsed = stopwatch.Elapsed;
-                while (AGV.S(ServerAddress) == "" ? (HMV.S(ref elapsed) > UDV.S(200)) == (UDV.S(204) != 0) : UDV.S(208) != 0)
+                while (AGV.S(ServerAddress) == "" ? (HMV.S(ref elapsed) > DataResources.ReadInt32(200)) == (DataResources.ReadInt32(204) != 0) : DataResources.ReadInt32(208) != 0)
                 {
                     elapsed = stopwatch.Elapsed;
                 }
@@ -58,21 +58,21 @@ namespace integradorcoreterminal.Application
                 if (AGV.S(ServerAddress) != "")
                 {
                     YIV.S("tcp://{0}", AGV.S(ServerAddress));
-                    string response = SMV.S(AIV.ul(AGV.S(ServerAddress)), UDV.S(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", UDV.S(220), DIV.S());
+                    string response = SMV.S(AIV.ul(AGV.S(ServerAddress)), DataResources.ReadInt32(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", DataResources.ReadInt32(220), DIV.S());
                     YIV.S(BGV.S("AST::SERVER :: ", response), AGV.S(ServerAddress));
 
-                    TerminalConfig config = LGV.S();
+                    TerminalConfig config = new TerminalConfig();
                     MerchantSystems merchantSystems = ServiceStack.Text.JsonSerializer.DeserializeFromString<MerchantSystems>(response);
 
-                    XIV deviceDetails = ServiceStack.Text.JsonSerializer.DeserializeFromString<XIV>(TGV.S(merchantSystems));
-                    ZGV.S(config, NGV.S(merchantSystems));
-                    MGV.S(config, DIV.S());
-                    GGV.S(config, ServerAddress);
-                    UGV.S(config, merchantSystems);
-                    PGV.S(config, !JGV.S(IGV.S(deviceDetails)) ? IGV.S(deviceDetails) : DGV.S(deviceDetails));
-                    YGV.S(config, !JGV.S(OGV.S(deviceDetails)) ? OGV.S(deviceDetails) : WGV.S(deviceDetails));
-                    RDV.S(config);
-                    QGV.S(merchantSystems, AGV.S(ServerAddress));
+                    IntegradorSettings deviceDetails = ServiceStack.Text.JsonSerializer.DeserializeFromString<IntegradorSettings>(merchantSystems.MerchantJSON);
+                    config.Components = merchantSystems.ComponentsInUse;
+                    config.MacAddress = DIV.S();
+                    config.IpAddress = ServerAddress;
+                    config.MerchantSystem = merchantSystems;
+                    config.InputFolder = !JGV.S(deviceDetails.inputFolderTerminal) ? deviceDetails.inputFolderTerminal : deviceDetails.inputFolder;
+                    config.DHCP = !JGV.S(deviceDetails.outputFolderTerminal) ? deviceDetails.outputFolderTerminal : deviceDetails.outputFolder;
+                    TerminalConfigService.SaveTerminalConfig(config);
+                    merchantSystems.ipServidor = AGV.S(ServerAddress);
                     return AIV.S(merchantSystems);
                 }
                 else { return ""; }
@@ -86,15 +86,15 @@ namespace integradorcoreterminal.Application
 
         public static string GetComponentsJson()
         {
-            string UdpOnlineTerminals = SMV.S(AIV.ul(AGV.S(ServerAddress)), UDV.S(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", UDV.S(228), "");
+            string UdpOnlineTerminals = SMV.S(AIV.ul(AGV.S(ServerAddress)), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
             return UdpOnlineTerminals;
         }
 
         public string GetComponentsLocal(string path)
         {
             string jsonData = "";
-            String[] args = new String[UDV.S(232)];
-            args[UDV.S(236)] = AMV.S();
+            String[] args = new String[DataResources.ReadInt32(232)];
+            args[DataResources.ReadInt32(236)] = AMV.S();
             return QMV.S(jsonData, args);
         }
     }

@@ -24,8 +24,8 @@ namespace integradorcoreterminal.Application
 			m_Ignore = ZRR.S();
 			m_Versions = MRR.S();
 			m_Exts = MRR.S();
-			GRR.S(m_Versions, DDV.S(5015), DDV.S(5044));
-			GRR.S(m_Versions, DDV.S(5105), DDV.S(5140));
+			GRR.S(m_Versions, StringResources.GetString(5015), StringResources.GetString(5044));
+			GRR.S(m_Versions, StringResources.GetString(5105), StringResources.GetString(5140));
 		}
 
 		private static string GetCultureName(CultureInfo culture)
@@ -41,11 +41,11 @@ namespace integradorcoreterminal.Application
 		{
 			AppDomain appDomain = RFR.S();
 			Assembly[] array = VFR.S(appDomain);
-			for (int i = UDV.S(1056); i < (int)AssemblyArrayLength.Of(array); i += UDV.S(1068))
+			for (int i = DataResources.ReadInt32(1056); i < (int)AssemblyArrayLength.Of(array); i += DataResources.ReadInt32(1068))
 			{
 				Assembly assembly = array[i];
 				AssemblyName loadedName = SFR.S(assembly);
-				if (TRR.S(BRR.S(loadedName), BRR.S(assemblyName), (StringComparison)UDV.S(1060)) && TRR.S(GetCultureName(LRR.S(loadedName)), GetCultureName(LRR.S(assemblyName)), (StringComparison)UDV.S(1064)))
+				if (TRR.S(BRR.S(loadedName), BRR.S(assemblyName), (StringComparison)DataResources.ReadInt32(1060)) && TRR.S(GetCultureName(LRR.S(loadedName)), GetCultureName(LRR.S(assemblyName)), (StringComparison)DataResources.ReadInt32(1064)))
 				{
 					return assembly;
 				}
@@ -55,26 +55,26 @@ namespace integradorcoreterminal.Application
 
 		private static void CopyStream(Stream source, Stream destination)
 		{
-			byte[] array = WXR.S(UDV.S(1072));
+			byte[] array = WXR.S(DataResources.ReadInt32(1072));
 			int count;
-			while ((count = OZV.S(source, array, UDV.S(1080), (int)ByteArrayLength.Of(array))) != 0)
+			while ((count = OZV.S(source, array, DataResources.ReadInt32(1080), (int)ByteArrayLength.Of(array))) != 0)
 			{
-				LMV.S(destination, array, UDV.S(1076), count);
+				LMV.S(destination, array, DataResources.ReadInt32(1076), count);
 			}
 		}
 
 		private static Stream GetResourceStream(string resourceName)
 		{
 			Assembly result = TUV.S();
-			if (KVR.S(resourceName, DDV.S(4991)))
+			if (KVR.S(resourceName, StringResources.GetString(4991)))
 			{
 				using (Stream compressedStream = FFR.S(result, resourceName))
 				{
-					using (DeflateStream deflateStream = XFR.S(compressedStream, (CompressionMode)UDV.S(1084)))
+					using (DeflateStream deflateStream = XFR.S(compressedStream, (CompressionMode)DataResources.ReadInt32(1084)))
 					{
 						MemoryStream result2 = SZV.S();
 						CopyStream(deflateStream, result2);
-						HFR.S(result2, UDV.S(1088));
+						HFR.S(result2, DataResources.ReadInt32(1088));
 						return result2;
 					}
 				}
@@ -96,7 +96,7 @@ namespace integradorcoreterminal.Application
 		{
 			byte[] b = WXR.S(checked((int)KFR.S(stream)));
 
-			int num = OZV.S(stream, b, UDV.S(1092), (int)ByteArrayLength.Of(b));
+			int num = OZV.S(stream, b, DataResources.ReadInt32(1092), (int)ByteArrayLength.Of(b));
 
 			return b;
 		}
@@ -106,7 +106,7 @@ namespace integradorcoreterminal.Application
 			string text = AFR.S(BRR.S(assemblyName));
 			if (LRR.S(assemblyName) != null && !AZV.S(NRR.S(LRR.S(assemblyName))))
 			{
-				text = XUV.S(DDV.S(5000), NRR.S(LRR.S(assemblyName)), text);
+				text = XUV.S(StringResources.GetString(5000), NRR.S(LRR.S(assemblyName)), text);
 			}
 			byte[] array;
 			using (Stream assemblyStream = GetResourceStream(versions, text))
@@ -143,8 +143,8 @@ namespace integradorcoreterminal.Application
 			assembly = LoadAssembly(m_Versions, m_Exts, assemblyName);
 			if (assembly == null)
 			{
-				WFR.S(m_Ignore, name, UDV.S(1096) != 0);
-				if ((int)OFR.S(assemblyName) == UDV.S(1100))
+				WFR.S(m_Ignore, name, DataResources.ReadInt32(1096) != 0);
+				if ((int)OFR.S(assemblyName) == DataResources.ReadInt32(1100))
 				{
 					assembly = YFR.S(assemblyName);
 				}

@@ -25,20 +25,20 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                int sendFiles = UDV.S(904);
+                int sendFiles = DataResources.ReadInt32(904);
 
                 IPEndPoint BroadCast = GetEndPoint(serverIp);
-                IEnumerator<string> files = MVR.S(ZVR.S(inputFolder, DDV.S(3415)));
+                IEnumerator<string> files = MVR.S(ZVR.S(inputFolder, StringResources.GetString(3415)));
                 try
                 {
                     while (ABV.S(files))
                     {
                         string currentFile = GVR.S(files);
                         byte[] fileContent = UVR.S(currentFile);
-                        YIV.S(USR.S(DDV.S(3426), fileContent), serverIp);
-                        XMV.S(DDV.S(3517), fileContent, BroadCast);
+                        YIV.S(USR.S(StringResources.GetString(3426), fileContent), serverIp);
+                        XMV.S(StringResources.GetString(3517), fileContent, BroadCast);
                         DVR.S(currentFile);
-                        sendFiles += UDV.S(908);
+                        sendFiles += DataResources.ReadInt32(908);
                     }
                 }
                 finally
@@ -48,7 +48,7 @@ namespace integradorcoreterminal.Application
                         GMV.S(files);
                     }
                 }
-                return USR.S(DDV.S(3564), sendFiles);
+                return USR.S(StringResources.GetString(3564), sendFiles);
             }
             catch (Exception ex)
             {
@@ -63,7 +63,7 @@ namespace integradorcoreterminal.Application
                     str = EUV.S(innerException);
                 }
                 string str2 = str ?? string.Empty;
-                return XUV.S(DDV.S(285), EUV.S(ex), str2);
+                return XUV.S(StringResources.GetString(285), EUV.S(ex), str2);
             }
         }
 
@@ -73,24 +73,24 @@ namespace integradorcoreterminal.Application
             {
                 string networkIdentifier = TerminalConfigService.GetIpAddress();
 
-                YIV.S(BGV.S(DDV.S(3426), xmlData), networkIdentifier);
+                YIV.S(BGV.S(StringResources.GetString(3426), xmlData), networkIdentifier);
 
-                string result = ((Connection)SMV.S(AIV.ul(networkIdentifier), UDV.S(912) != 0)).SendReceiveObject<string, string>(DDV.S(3517), DDV.S(3609), UDV.S(916), xmlData);
+                string result = ((Connection)SMV.S(AIV.ul(networkIdentifier), DataResources.ReadInt32(912) != 0)).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(916), xmlData);
 
                 YUV.S(delegate
                 {
-                    YIV.S(BGV.S(DDV.S(3721), result), networkIdentifier);
+                    YIV.S(BGV.S(StringResources.GetString(3721), result), networkIdentifier);
                 });
 
                 return result;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(DDV.S(3660), EUV.S(ex)));
+                YIV.S(WUV.S(StringResources.GetString(3660), EUV.S(ex)));
 
                 Exception innerException = KUV.S(ex);
                 string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                return XUV.S(DDV.S(285), EUV.S(ex), innerMessage);
+                return XUV.S(StringResources.GetString(285), EUV.S(ex), innerMessage);
             }
         }
 
@@ -106,11 +106,11 @@ namespace integradorcoreterminal.Application
 
                 string networkIdentifier = TerminalConfigService.GetIpAddress();
 
-                YIV.S(BGV.S(DDV.S(3426), nameFile), networkIdentifier);
+                YIV.S(BGV.S(StringResources.GetString(3426), nameFile), networkIdentifier);
 
-                string resultDLL = ((Connection)SMV.S(AIV.ul(networkIdentifier), UDV.S(920) != 0)).SendReceiveObject<string, string>(DDV.S(3517), DDV.S(3609), UDV.S(924), nameFile);
+                string resultDLL = ((Connection)SMV.S(AIV.ul(networkIdentifier), DataResources.ReadInt32(920) != 0)).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
 
-                YIV.S(BGV.S(DDV.S(3721), resultDLL), networkIdentifier);
+                YIV.S(BGV.S(StringResources.GetString(3721), resultDLL), networkIdentifier);
 
                 #endregion
 
@@ -118,37 +118,37 @@ namespace integradorcoreterminal.Application
 
                 DVR.S(inputFolder);
 
-                NVR.S(LNV.S(ip, WUV.S(DDV.S(3796), TVR.S())), resultDLL);
+                NVR.S(LNV.S(ip, WUV.S(StringResources.GetString(3796), TVR.S())), resultDLL);
 
-                return DDV.S(3811);
+                return StringResources.GetString(3811);
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(DDV.S(3660), EUV.S(ex)));
+                YIV.S(WUV.S(StringResources.GetString(3660), EUV.S(ex)));
 
                 Exception innerException = KUV.S(ex);
                 string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                return XUV.S(DDV.S(285), EUV.S(ex), innerMessage);
+                return XUV.S(StringResources.GetString(285), EUV.S(ex), innerMessage);
             }
         }
 
-        internal bool SendComponents(List<EIV> components, string serverIp)
+        internal bool SendComponents(List<Models.Component> components, string serverIp)
         {
             try
             {
                 string serialized = AIV.S(components);
 
-                YIV.S(BGV.S(DDV.S(3858), serialized), serverIp);
+                YIV.S(BGV.S(StringResources.GetString(3858), serialized), serverIp);
 
-                XMV.S(DDV.S(3915), components, GetEndPoint(serverIp));
+                XMV.S(StringResources.GetString(3915), components, GetEndPoint(serverIp));
 
-                return UDV.S(928) != 0;
+                return DataResources.ReadInt32(928) != 0;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(DDV.S(3952), EUV.S(ex)));
+                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
 
-                return UDV.S(932) != 0;
+                return DataResources.ReadInt32(932) != 0;
             }
         }
 
@@ -156,27 +156,27 @@ namespace integradorcoreterminal.Application
 
         #region Methods wait terminal to server
 
-        internal static bool SendReceiveComponents(string serverIp, List<EIV> components)
+        internal static bool SendReceiveComponents(string serverIp, List<Models.Component> components)
         {
             try
             {
                 string serialized = AIV.S(components);
 
-                YIV.S(DDV.S(3993), serialized);
+                YIV.S(StringResources.GetString(3993), serialized);
 
-                bool result = ((Connection)SMV.S(AIV.ul(TerminalConfigService.GetIpAddress()), UDV.S(940) != 0)).SendReceiveObject<List<EIV>, bool>(DDV.S(4040), DDV.S(4085), UDV.S(944), components);
+                bool result = ((Connection)SMV.S(AIV.ul(TerminalConfigService.GetIpAddress()), DataResources.ReadInt32(940) != 0)).SendReceiveObject<List<Models.Component>, bool>(StringResources.GetString(4040), StringResources.GetString(4085), DataResources.ReadInt32(944), components);
 
                 serialized = AIV.S(components);
 
-                YIV.S(DDV.S(4134), SRR.S(ref result));
+                YIV.S(StringResources.GetString(4134), SRR.S(ref result));
 
                 return result;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(DDV.S(3952), EUV.S(ex)));
+                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
 
-                return UDV.S(948) != 0;
+                return DataResources.ReadInt32(948) != 0;
             }
         }
 
@@ -200,11 +200,11 @@ namespace integradorcoreterminal.Application
         {
             await YUV.S(delegate
             {
-                YIV.S(DDV.S(4336), serverIp);
+                YIV.S(StringResources.GetString(4336), serverIp);
 
                 IPEndPoint ipEndpoint = GetEndPoint(serverIp);
 
-                XMV.S(DDV.S(4409), string.Empty, ipEndpoint);
+                XMV.S(StringResources.GetString(4409), string.Empty, ipEndpoint);
             });
         }
 
@@ -214,31 +214,31 @@ namespace integradorcoreterminal.Application
             {
                 try
                 {
-                    DVR.S(LNV.S(path, DDV.S(4456)));
+                    DVR.S(LNV.S(path, StringResources.GetString(4456)));
 
                     string ipAddress = AIV.un();
                     if (ReferenceEquals(ipAddress, VXR.S))
-                        throw OUV.S(DDV.S(4491));
+                        throw OUV.S(StringResources.GetString(4491));
 
-                    FIV serverInfo = new FIV();
-                    ARR.S(serverInfo, UDV.S(984) != 0);
-                    QRR.S(serverInfo, serverIp);
-                    CRR.S(serverInfo, NTV.S());
-                    KRR.S(serverInfo, AIV.S());
-                    XRR.S(serverInfo, ERR.S());
-                    HRR.S(serverInfo, countTerminalsInServer);
+                    TerminalMachineInfo serverInfo = new TerminalMachineInfo();
+                    serverInfo.IsServer = DataResources.ReadInt32(984) != 0;
+                    serverInfo.ServerIp = serverIp;
+                    serverInfo.Date = NTV.S();
+                    serverInfo.MachineName = AIV.S();
+                    serverInfo.Adapters = ERR.S();
+                    serverInfo.CountTerminalsInServer = countTerminalsInServer;
 
                     IPEndPoint ipEndpoint = EMV.S(IPAddress.Broadcast, CIV.cv);
 
-                    YIV.S(DDV.S(4544), WMV.S(ipEndpoint));
+                    YIV.S(StringResources.GetString(4544), WMV.S(ipEndpoint));
 
-                    XMV.S(DDV.S(4583), AIV.S(serverInfo), ipEndpoint);
+                    XMV.S(StringResources.GetString(4583), AIV.S(serverInfo), ipEndpoint);
                 }
                 catch (Exception ex2)
                 {
                     Exception innerException = KUV.S(ex2);
                     string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                    NVR.S(LNV.S(path, DDV.S(4620)), BGV.S(EUV.S(ex2), innerMessage));
+                    NVR.S(LNV.S(path, StringResources.GetString(4620)), BGV.S(EUV.S(ex2), innerMessage));
                 }
             });
         }
@@ -249,60 +249,60 @@ namespace integradorcoreterminal.Application
 
         public void ListeningTerminal(string inputFolder, string outputFolder, string serverIp = null)
         {
-            YIV.S(DDV.S(4185));
+            YIV.S(StringResources.GetString(4185));
 
             string mainFolder = AIV.uo(VXR.S);
-            if (JNV.S(LNV.S(mainFolder, DDV.S(4220))))
-                DVR.S(LNV.S(mainFolder, DDV.S(4220)));
+            if (JNV.S(LNV.S(mainFolder, StringResources.GetString(4220))))
+                DVR.S(LNV.S(mainFolder, StringResources.GetString(4220)));
 
             #region Datos
 
-            GizminNetwork.AppendGlobalIncomingPacketHandler<byte[]>(DDV.S(4245), async delegate (PacketHeader header, Connection connection, byte[] incomingBytes)
+            GizminNetwork.AppendGlobalIncomingPacketHandler<byte[]>(StringResources.GetString(4245), async delegate (PacketHeader header, Connection connection, byte[] incomingBytes)
             {
                 await YUV.S(delegate
                 {
                     try
                     {
-                        YIV.S(ORR.S(DDV.S(4665), WUV.S(DDV.S(4696), TVR.S()), incomingBytes), WMV.S(connection));
+                        YIV.S(ORR.S(StringResources.GetString(4665), WUV.S(StringResources.GetString(4696), TVR.S()), incomingBytes), WMV.S(connection));
 
-                        YRR.S(LNV.S(outputFolder, WUV.S(DDV.S(3796), TVR.S())), incomingBytes);
+                        YRR.S(LNV.S(outputFolder, WUV.S(StringResources.GetString(3796), TVR.S())), incomingBytes);
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, DDV.S(4717)), EUV.S(ex));
+                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4717)), EUV.S(ex));
                     }
                 });
             });
 
-            GizminNetwork.AppendGlobalIncomingPacketHandler<string>(DDV.S(4274), async delegate (PacketHeader header, Connection connection, string incomingString)
+            GizminNetwork.AppendGlobalIncomingPacketHandler<string>(StringResources.GetString(4274), async delegate (PacketHeader header, Connection connection, string incomingString)
             {
                 await YUV.S(delegate
                 {
                     try
                     {
-                        YIV.S(BGV.S(DDV.S(4838), incomingString), WMV.S(connection));
+                        YIV.S(BGV.S(StringResources.GetString(4838), incomingString), WMV.S(connection));
 
-                        NVR.S(LNV.S(mainFolder, DDV.S(4909)), incomingString);
+                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4909)), incomingString);
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, DDV.S(4940)), EUV.S(ex));
+                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4940)), EUV.S(ex));
                     }
                 });
             });
 
-            GizminNetwork.AppendGlobalIncomingPacketHandler<int>(DDV.S(4307), async delegate (PacketHeader header, Connection connection, int incomingValue)
+            GizminNetwork.AppendGlobalIncomingPacketHandler<int>(StringResources.GetString(4307), async delegate (PacketHeader header, Connection connection, int incomingValue)
             {
                 await YUV.S(delegate
                 {
                     try
                     {
-                        if ((JNV.S(LNV.S(mainFolder, DDV.S(4456))) ? 1 : 0) == UDV.S(1000))
-                            NVR.S(LNV.S(mainFolder, DDV.S(4456)), DDV.S(4756));
+                        if ((JNV.S(LNV.S(mainFolder, StringResources.GetString(4456))) ? 1 : 0) == DataResources.ReadInt32(1000))
+                            NVR.S(LNV.S(mainFolder, StringResources.GetString(4456)), StringResources.GetString(4756));
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, DDV.S(4791)), EUV.S(ex));
+                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4791)), EUV.S(ex));
                     }
                 });
             });
@@ -311,13 +311,13 @@ namespace integradorcoreterminal.Application
 
             try
             {
-                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)UDV.S(952), EMV.S(IPAddress.Any, CIV.cw), UDV.S(956) != 0);
+                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), EMV.S(IPAddress.Any, CIV.cw), DataResources.ReadInt32(956) != 0);
 
-                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)UDV.S(960), EMV.S(IPAddress.Any, CIV.cw), UDV.S(964) != 0);
+                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), EMV.S(IPAddress.Any, CIV.cw), DataResources.ReadInt32(964) != 0);
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(DDV.S(3952), EUV.S(ex)));
+                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
             }
         }
         #endregion

@@ -21,7 +21,7 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                return ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Component>>(WRR.S(TerminalConfigService.GetTerminalConfig()));
+                return ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Component>>(TerminalConfigService.GetTerminalConfig().Components);
             }
             catch (Exception ex)
             {
@@ -35,27 +35,27 @@ namespace integradorcoreterminal.Application
 
         internal static string GetIpAddress()
         {
-            return JRR.S(TerminalConfigService.GetTerminalConfig());
+            return TerminalConfigService.GetTerminalConfig().IpAddress;
         }
 
         internal static string GetMacAddress()
         {
-            return PRR.S(TerminalConfigService.GetTerminalConfig());
+            return TerminalConfigService.GetTerminalConfig().MacAddress;
         }
 
         internal static string GetRKey()
         {
-            return IRR.S(TerminalConfigService.GetTerminalConfig());
+            return TerminalConfigService.GetTerminalConfig().RKey;
         }
 
         internal static string GetDHCP()
         {
-            return DRR.S(TerminalConfigService.GetTerminalConfig());
+            return TerminalConfigService.GetTerminalConfig().DHCP;
         }
 
         internal static MerchantSystems GetMerchantSystem()
         {
-            return URR.S(TerminalConfigService.GetTerminalConfig());
+            return TerminalConfigService.GetTerminalConfig().MerchantSystem;
         }
 
         #endregion
@@ -64,7 +64,7 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                if ((JNV.S(CIV.O) ? 1 : 0) == UDV.S(1052))
+                if ((JNV.S(CIV.O) ? 1 : 0) == DataResources.ReadInt32(1052))
                     return BXR.S;
 
                 string value = QIV.V(LVR.S(CIV.O), GTV.S());

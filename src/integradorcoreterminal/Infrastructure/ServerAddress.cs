@@ -1,4 +1,5 @@
 using System;
+using integradorcoreterminal.Application;
 
 namespace integradorcoreterminal.Infrastructure
 {
@@ -16,7 +17,12 @@ namespace integradorcoreterminal.Infrastructure
 
         private static string GetUnixAddress()
         {
-            return "服务器地址";
+            return TerminalConfigService.GetIpAddress();
+        }
+
+        private static string GetDefaultAddress()
+        {
+            return TerminalConfigService.GetIpAddress();
         }
     }
 }

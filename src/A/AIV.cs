@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using GizminNetworks.Connections;
+
+namespace A
+{
+    /// <summary>
+    /// Helpers of the program's folder, this machine and JSON.
+    /// </summary>
+    internal static class AIV
+    {
+        internal static string uo(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+
+        internal static ConnectionInfo ul(string ip) => new ConnectionInfo(ip, CIV.cv);
+
+        internal static string un()
+        {
+            var address = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                .FirstOrDefault(u => u.Address.AddressFamily == AddressFamily.InterNetwork);
+            return address == null ? VXR.S : address.Address.ToString();
+        }
+
+        internal static string S() => Environment.MachineName;
+
+        internal static string S(object value) => value == null ? null : ServiceStack.Text.JsonSerializer.SerializeToString(value, value.GetType());
+
+        internal static bool F(string path)
+        {
+            try
+            {
+                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+    }
+}
