@@ -18,12 +18,15 @@ namespace A
 
         internal static string un()
         {
-            var address = NetworkInterface.GetAllNetworkInterfaces()
-                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+            var address = LiveInterfaces()
                 .SelectMany(n => n.GetIPProperties().UnicastAddresses)
                 .FirstOrDefault(u => u.Address.AddressFamily == AddressFamily.InterNetwork);
             return address == null ? VXR.S : address.Address.ToString();
         }
+
+        // This machine's adapters that are up, loopback left out: un() and DIV.S() read them.
+        internal static System.Collections.Generic.IEnumerable<NetworkInterface> LiveInterfaces() =>
+            NetworkInterface.GetAllNetworkInterfaces().Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
 
         internal static string S() => Environment.MachineName;
 

@@ -195,7 +195,7 @@ namespace A
 
     internal sealed class DIV
     {
-        internal static string S() => System.Linq.Enumerable.FirstOrDefault(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(), n => n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up && n.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback)?.GetPhysicalAddress().ToString() ?? string.Empty;
+        internal static string S() => System.Linq.Enumerable.FirstOrDefault(AIV.LiveInterfaces())?.GetPhysicalAddress().ToString() ?? string.Empty;
     }
 
     internal sealed class ERR
