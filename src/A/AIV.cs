@@ -18,11 +18,12 @@ namespace A
 
         internal static string un()
         {
-            var address = LiveInterfaces()
-                .SelectMany(n => n.GetIPProperties().UnicastAddresses)
-                .FirstOrDefault(u => u.Address.AddressFamily == AddressFamily.InterNetwork);
-            return address == null ? VXR.S : address.Address.ToString();
+            return LiveInterfaces().Select(Ipv4Address).FirstOrDefault(a => a != null) ?? VXR.S;
         }
+
+        // An adapter's first IPv4 address, null when it has none: un() and ERR.S() read it.
+        internal static string Ipv4Address(NetworkInterface adapter) =>
+            adapter.GetIPProperties().UnicastAddresses.FirstOrDefault(u => u.Address.AddressFamily == AddressFamily.InterNetwork)?.Address.ToString();
 
         // This machine's adapters that are up, loopback left out: un() and DIV.S() read them.
         internal static System.Collections.Generic.IEnumerable<NetworkInterface> LiveInterfaces() =>

@@ -200,7 +200,7 @@ namespace A
 
     internal sealed class ERR
     {
-        internal static System.Collections.Generic.List<NetworkAdapterInfo> S() => System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(), n => new NetworkAdapterInfo { AdapterName = n.Name, IpdAddress = System.Linq.Enumerable.FirstOrDefault(n.GetIPProperties().UnicastAddresses, u => u.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)?.Address.ToString(), MacAddress = n.GetPhysicalAddress().ToString() }));
+        internal static System.Collections.Generic.List<NetworkAdapterInfo> S() => System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(), n => new NetworkAdapterInfo { AdapterName = n.Name, IpdAddress = AIV.Ipv4Address(n), MacAddress = n.GetPhysicalAddress().ToString() }));
     }
 
     internal sealed class GTV
