@@ -18,5 +18,12 @@ namespace integradorcoreterminal.Tests
             Assert.Equal("/tmp/out", TerminalConfigService.GetDHCP());
             Assert.DoesNotContain("127.0.0.1", File.ReadAllText(CIV.O));
         }
+
+        [Fact]
+        public void CipherWithoutAPasswordUsesTheKeyPass()
+        {
+            QIV.KeyPass = "key";
+            Assert.Equal("config", QIV.V(QIV.S("config"), "key"));
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace A
             byte[] saltBytes = GenerateRandomBytes();
             byte[] ivBytes = GenerateRandomBytes();
             byte[] plainBytes = CZV.S(QZV.S(), text);
-            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, DataResources.ReadInt32(264));
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password ?? KeyPass, saltBytes, DataResources.ReadInt32(264));
             try
             {
                 byte[] keyBytes = keyDerivation.GetBytes(DataResources.ReadInt32(268));
@@ -105,7 +105,7 @@ namespace A
             byte[] saltBytes = Enumerable.ToArray(Enumerable.Take(allBytes, DataResources.ReadInt32(292)));
             byte[] ivBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(296)), DataResources.ReadInt32(300)));
             byte[] cipherBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(304)), allBytes.Length - DataResources.ReadInt32(308)));
-            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, saltBytes, DataResources.ReadInt32(312));
+            System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password ?? KeyPass, saltBytes, DataResources.ReadInt32(312));
             try
             {
                 byte[] keyBytes = keyDerivation.GetBytes(DataResources.ReadInt32(316));
@@ -199,6 +199,8 @@ namespace A
             System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, UZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(356));
             cryptoStream.Write(data, DataResources.ReadInt32(360), data.Length);
             cryptoStream.Close();
+            keyDerivation.Dispose();
+            rijndael.Dispose();
             return memoryStream.ToArray();
         }
 
@@ -212,6 +214,8 @@ namespace A
             System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, TZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(372));
             cryptoStream.Write(data, DataResources.ReadInt32(376), data.Length);
             cryptoStream.Close();
+            keyDerivation.Dispose();
+            rijndael.Dispose();
             return memoryStream.ToArray();
         }
     }
