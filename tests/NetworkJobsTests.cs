@@ -143,6 +143,7 @@ namespace integradorcoreterminal.Tests
             new Terminal().ListeningTerminal(NewFolder(), output, "127.0.0.1");
             var terminal = new IPEndPoint(IPAddress.Loopback, CIV.cw);
 
+            Terminal.GetJsonComponentsTerminal("::1");
             Terminal.GetJsonComponentsTerminal("127.0.0.1");
             UDPConnection.SendObject(StringResources.GetString(4245), new byte[] { 60, 97, 47, 62 }, terminal);
             UDPConnection.SendObject(StringResources.GetString(4307), 1, terminal);

@@ -13,7 +13,7 @@ namespace integradorcoreterminal.Tests
         }
 
         [Fact]
-        public void SampleXmlNestsTheReturnsInOrder()
+        public void SampleXmlNestsTheParametersAndReturnsInOrder()
         {
             string xml = new SampleXml().GetReturnSampleXmlByMethodId(10, "");
 
@@ -22,6 +22,19 @@ namespace integradorcoreterminal.Tests
                 "<Processo>",
                 "  <processos>",
                 "    <valor></valor>",
+                "    <parametro>",
+                "      <id>6</id>",
+                "      <valor></valor>",
+                "    </parametro>",
+                "    <parametro>",
+                "      <id>4</id>",
+                "      <valor>",
+                "        <parametro>",
+                "          <id>5</id>",
+                "          <valor></valor>",
+                "        </parametro>",
+                "      </valor>",
+                "    </parametro>",
                 "  </processos>",
                 "  <parametro>",
                 "    <tipo>Int64</tipo>",
@@ -35,9 +48,12 @@ namespace integradorcoreterminal.Tests
         }
 
         [Fact]
-        public void UnknownMethodGivesTheErrorText()
+        public void UnknownMethodGivesEmptyAndNoServerGivesTheErrorText()
         {
-            Assert.StartsWith("Error ao gerar xml de validação!", new SampleXml().GetReturnSampleXmlByMethodId(99, ""));
+            Assert.Equal("", new SampleXml().GetReturnSampleXmlByMethodId(99, ""));
+
+            TerminalConfigService.SaveTerminalConfig(new TerminalConfig { IpAddress = "127.0.0.2" });
+            Assert.StartsWith("Error ao gerar xml de validação!", new SampleXml().GetReturnSampleXmlByMethodId(10, ""));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace integradorcoreterminal.Tests
     /// </summary>
     public class ServerFixture
     {
-        public const string Components = "[{\"Methods\":[{\"Id\":10,\"Returns\":[{\"Id\":1,\"Order\":2,\"MethodName\":\"Total\",\"SkeepError\":false},{\"Id\":2,\"Order\":1,\"MethodName\":\"Cabecalho\",\"SkeepError\":true},{\"Id\":3,\"Orders\":2,\"Order\":1,\"MethodName\":\"Numero\",\"SkeepError\":false}]}]}]";
+        public const string Components = "[{\"Methods\":[{\"Id\":10,\"Returns\":[{\"Id\":1,\"Order\":2,\"MethodName\":\"Total\",\"SkeepError\":false},{\"Id\":2,\"Order\":1,\"MethodName\":\"Cabecalho\",\"SkeepError\":true},{\"Id\":3,\"Orders\":2,\"Order\":1,\"MethodName\":\"Numero\",\"SkeepError\":false}],\"Parameters\":[{\"Id\":5,\"OrderId\":4,\"Order\":1},{\"Id\":4,\"Order\":2},{\"Id\":6,\"Order\":1}]}]}]";
         public static volatile bool Answering = true;
         public static string Merchant;
         public static readonly BlockingCollection<string> Xml = new BlockingCollection<string>();

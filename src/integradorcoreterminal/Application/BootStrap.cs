@@ -23,7 +23,7 @@ namespace integradorcoreterminal.Application
             }
             catch (Exception Exception)
             {
-                
+                YIV.S(AIV.S(Exception));
             }
             //Conectar por lan hasta tener uno disponible
             try
@@ -42,7 +42,7 @@ namespace integradorcoreterminal.Application
                         string reply = new BootStrap().GetComponentsLocal(payload);
                         connection.SendObject<string>("ce/m/r", reply);
                     });
-                });
+                }).Wait();
 
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();

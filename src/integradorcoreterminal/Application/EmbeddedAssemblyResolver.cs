@@ -130,9 +130,12 @@ namespace integradorcoreterminal.Application
 
 		public static Assembly ResolveAssembly(string name)
 		{
-			if (PFR.S(m_Ignore, name))
+			lock (m_Ignore)
 			{
-				return null;
+				if (PFR.S(m_Ignore, name))
+				{
+					return null;
+				}
 			}
 			AssemblyName assemblyName = JFR.S(name);
 			Assembly assembly = FindLoadedAssembly(assemblyName);
@@ -143,7 +146,10 @@ namespace integradorcoreterminal.Application
 			assembly = LoadAssembly(m_Versions, m_Exts, assemblyName);
 			if (assembly == null)
 			{
-				WFR.S(m_Ignore, name, DataResources.ReadInt32(1096) != 0);
+				lock (m_Ignore)
+				{
+					WFR.S(m_Ignore, name, DataResources.ReadInt32(1096) != 0);
+				}
 				if ((int)OFR.S(assemblyName) == DataResources.ReadInt32(1100))
 				{
 					assembly = YFR.S(assemblyName);

@@ -42,7 +42,7 @@ namespace integradorcoreterminal.Application
         /// </summary>
         private static string SampleXmlGenerator(Models.Component component, int methodId)
         {
-            var method = component.Methods.Where(u => u.Id == methodId).FirstOrDefault();
+            var method = component?.Methods.Where(u => u.Id == methodId).FirstOrDefault();
 
             // An unknown method id yields an empty string rather than an error message.
             if (method == null)
@@ -73,7 +73,9 @@ namespace integradorcoreterminal.Application
                 )
             );
 
-            SerializeParameterListToXml(xml, method.getParameters().Where(s => s.OrderId != null).OrderBy(s => s.Order).ToList());
+            // Top-level parameters are those with no OrderId, written first and sorted by Order. A
+            // parameter whose OrderId equals a top-level one's Id is nested in its valor.
+            SerializeParameterListToXml(xml.Root, method.getParameters().OrderBy(s => s.OrderId != null).ThenBy(s => s.Order).ToList());
 
             // XDocument.ToString omits the declaration, so it is prepended here.
             return string.Concat(xml.Declaration.ToString(), "\n", xml.ToString());
@@ -90,10 +92,11 @@ namespace integradorcoreterminal.Application
 
                 if (p.OrderId == null)
                 {
-                    if (xml.Elements("processos").Elements().Any(x => x.Element("id").Value == p.Id.ToString()))
-                    {
-                        xml.Elements("processos").Elements().FirstOrDefault(x => x.Element("id").Value == p.Id.ToString()).Element("valor").Add(child);
-                    }
+                    xml.Element("processos").Add(child);
+                }
+                else if (xml.Elements("processos").Elements().Any(x => x.Element("id")?.Value == p.OrderId.ToString()))
+                {
+                    xml.Elements("processos").Elements().FirstOrDefault(x => x.Element("id")?.Value == p.OrderId.ToString()).Element("valor").Add(child);
                 }
             }
         }

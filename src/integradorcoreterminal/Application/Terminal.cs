@@ -200,11 +200,18 @@ namespace integradorcoreterminal.Application
         {
             await YUV.S(delegate
             {
-                YIV.S(StringResources.GetString(4336), serverIp);
+                try
+                {
+                    YIV.S(StringResources.GetString(4336), serverIp);
 
-                IPEndPoint ipEndpoint = GetEndPoint(serverIp);
+                    IPEndPoint ipEndpoint = GetEndPoint(serverIp);
 
-                XMV.S(StringResources.GetString(4409), string.Empty, ipEndpoint);
+                    XMV.S(StringResources.GetString(4409), string.Empty, ipEndpoint);
+                }
+                catch (Exception ex)
+                {
+                    YIV.S(EUV.S(ex));
+                }
             });
         }
 
