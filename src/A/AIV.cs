@@ -18,7 +18,7 @@ namespace A
 
         internal static string un()
         {
-            return LiveInterfaces().Select(Ipv4Address).FirstOrDefault(a => a != null) ?? VXR.S;
+            return LiveInterfaces().Select(Ipv4Address).FirstOrDefault(a => a != null) ?? string.Empty;
         }
 
         // An adapter's first IPv4 address, null when it has none: un() and ERR.S() read it.

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using System;
+using System.Text;
 
 namespace A
 {
@@ -19,13 +21,13 @@ namespace A
 
         internal static string S(string text, string password = null)
         {
-            if (AZV.S(text))
+            if (string.IsNullOrEmpty(text))
             {
                 return text;
             }
             byte[] saltBytes = GenerateRandomBytes();
             byte[] ivBytes = GenerateRandomBytes();
-            byte[] plainBytes = CZV.S(QZV.S(), text);
+            byte[] plainBytes = Encoding.UTF8.GetBytes(text);
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password ?? KeyPass, saltBytes, DataResources.ReadInt32(264));
             try
             {
@@ -33,7 +35,7 @@ namespace A
                 RijndaelManaged rijndael = new RijndaelManaged();
                 try
                 {
-                    HZV.S(rijndael, DataResources.ReadInt32(272));
+                    rijndael.BlockSize = DataResources.ReadInt32(272);
                     rijndael.Mode = (System.Security.Cryptography.CipherMode)DataResources.ReadInt32(276);
                     rijndael.Padding = (System.Security.Cryptography.PaddingMode)DataResources.ReadInt32(280);
                     System.Security.Cryptography.ICryptoTransform encryptor = rijndael.CreateEncryptor(keyBytes, ivBytes);
@@ -52,7 +54,7 @@ namespace A
                                 result = Enumerable.ToArray(Enumerable.Concat(result, memoryStream.ToArray()));
                                 memoryStream.Close();
                                 cryptoStream.Close();
-                                return MMV.S(result);
+                                return Convert.ToBase64String(result);
                             }
                             finally
                             {
@@ -97,11 +99,11 @@ namespace A
 
         internal static string V(string text, string password = null)
         {
-            if (AZV.S(text))
+            if (string.IsNullOrEmpty(text))
             {
                 return text;
             }
-            byte[] allBytes = PZV.S(text);
+            byte[] allBytes = Convert.FromBase64String(text);
             byte[] saltBytes = Enumerable.ToArray(Enumerable.Take(allBytes, DataResources.ReadInt32(292)));
             byte[] ivBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(296)), DataResources.ReadInt32(300)));
             byte[] cipherBytes = Enumerable.ToArray(Enumerable.Take(Enumerable.Skip(allBytes, DataResources.ReadInt32(304)), allBytes.Length - DataResources.ReadInt32(308)));
@@ -112,7 +114,7 @@ namespace A
                 RijndaelManaged rijndael = new RijndaelManaged();
                 try
                 {
-                    HZV.S(rijndael, DataResources.ReadInt32(320));
+                    rijndael.BlockSize = DataResources.ReadInt32(320);
                     rijndael.Mode = (System.Security.Cryptography.CipherMode)DataResources.ReadInt32(324);
                     rijndael.Padding = (System.Security.Cryptography.PaddingMode)DataResources.ReadInt32(328);
                     System.Security.Cryptography.ICryptoTransform decryptor = rijndael.CreateDecryptor(keyBytes, ivBytes);
@@ -128,7 +130,7 @@ namespace A
                                 int bytesRead = cryptoStream.Read(plainBytes, DataResources.ReadInt32(336), plainBytes.Length);
                                 memoryStream.Close();
                                 cryptoStream.Close();
-                                return YZV.S(QZV.S(), plainBytes, DataResources.ReadInt32(340), bytesRead);
+                                return Encoding.UTF8.GetString(plainBytes, DataResources.ReadInt32(340), bytesRead);
                             }
                             finally
                             {
@@ -193,10 +195,10 @@ namespace A
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
-            MZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(348)));
-            GZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(352)));
+            rijndael.IV = keyDerivation.GetBytes(DataResources.ReadInt32(348));
+            rijndael.Key = keyDerivation.GetBytes(DataResources.ReadInt32(352));
             System.IO.MemoryStream memoryStream = new MemoryStream();
-            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, UZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(356));
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, rijndael.CreateEncryptor(), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(356));
             cryptoStream.Write(data, DataResources.ReadInt32(360), data.Length);
             cryptoStream.Close();
             keyDerivation.Dispose();
@@ -208,10 +210,10 @@ namespace A
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
-            MZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(364)));
-            GZV.S(rijndael, keyDerivation.GetBytes(DataResources.ReadInt32(368)));
+            rijndael.IV = keyDerivation.GetBytes(DataResources.ReadInt32(364));
+            rijndael.Key = keyDerivation.GetBytes(DataResources.ReadInt32(368));
             System.IO.MemoryStream memoryStream = new MemoryStream();
-            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, TZV.S(rijndael), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(372));
+            System.Security.Cryptography.CryptoStream cryptoStream = new CryptoStream(memoryStream, rijndael.CreateDecryptor(), (System.Security.Cryptography.CryptoStreamMode)DataResources.ReadInt32(372));
             cryptoStream.Write(data, DataResources.ReadInt32(376), data.Length);
             cryptoStream.Close();
             keyDerivation.Dispose();

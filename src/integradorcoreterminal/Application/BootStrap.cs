@@ -23,7 +23,7 @@ namespace integradorcoreterminal.Application
             }
             catch (Exception Exception)
             {
-                YIV.S(AIV.S(Exception));
+                Trace.WriteLine(AIV.S(Exception));
             }
             //Conectar por lan hasta tener uno disponible
             try
@@ -31,8 +31,8 @@ namespace integradorcoreterminal.Application
                 Task.Run(delegate {
                     GizminNetwork
                         .AppendGlobalIncomingPacketHandler<string>("Act/v/d", delegate (PacketHeader header, Connection connection, string payload) {
-                        YIV.S("Venta Response: {0}", payload);
-                        string remoteAddress = WMV.S(JMV.S(PMV.S(connection)));
+                        Trace.WriteLine("Venta Response: {0}", payload);
+                        string remoteAddress = connection.ConnectionInfo.RemoteEndPoint.ToString();
                         char[] separators = new char[DataResources.ReadInt32(240)];
                         separators[DataResources.ReadInt32(244)] = (char)DataResources.ReadInt32(248);
                         ServerAddress = remoteAddress.Split(separators)[DataResources.ReadInt32(252)];
@@ -46,20 +46,20 @@ namespace integradorcoreterminal.Application
 
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
-                YIV.S(StringResources.GetString(336), StringResources.GetString(423));
-                XMV.S(StringResources.GetString(474), StringResources.GetString(517), new IPEndPoint(IPAddress.Broadcast, CIV.cv));
+                Trace.WriteLine(StringResources.GetString(336), StringResources.GetString(423));
+                UDPConnection.SendObject(StringResources.GetString(474), StringResources.GetString(517), new IPEndPoint(IPAddress.Broadcast, CIV.cv));
                 TimeSpan elapsed = stopwatch.Elapsed;
-                while (AGV.S(ServerAddress) == "" ? (HMV.S(ref elapsed) > DataResources.ReadInt32(200)) == (DataResources.ReadInt32(204) != 0) : DataResources.ReadInt32(208) != 0)
+                while (ServerAddress.Trim() == "" ? (elapsed.TotalSeconds > DataResources.ReadInt32(200)) == (DataResources.ReadInt32(204) != 0) : DataResources.ReadInt32(208) != 0)
                 {
                     elapsed = stopwatch.Elapsed;
                 }
                 stopwatch.Stop();
                 Console.WriteLine(stopwatch.Elapsed);
-                if (AGV.S(ServerAddress) != "")
+                if (ServerAddress.Trim() != "")
                 {
-                    YIV.S("tcp://{0}", AGV.S(ServerAddress));
-                    string response = SMV.S(AIV.ul(AGV.S(ServerAddress)), DataResources.ReadInt32(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", DataResources.ReadInt32(220), DIV.S());
-                    YIV.S(BGV.S("AST::SERVER :: ", response), AGV.S(ServerAddress));
+                    Trace.WriteLine("tcp://{0}", ServerAddress.Trim());
+                    string response = TCPConnection.GetConnection(AIV.ul(ServerAddress.Trim()), DataResources.ReadInt32(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", DataResources.ReadInt32(220), DIV.S());
+                    Trace.WriteLine(string.Concat("AST::SERVER :: ", response), ServerAddress.Trim());
 
                     TerminalConfig config = new TerminalConfig();
                     MerchantSystems merchantSystems = ServiceStack.Text.JsonSerializer.DeserializeFromString<MerchantSystems>(response);
@@ -69,24 +69,24 @@ namespace integradorcoreterminal.Application
                     config.MacAddress = DIV.S();
                     config.IpAddress = ServerAddress;
                     config.MerchantSystem = merchantSystems;
-                    config.InputFolder = !JGV.S(deviceDetails.inputFolderTerminal) ? deviceDetails.inputFolderTerminal : deviceDetails.inputFolder;
-                    config.DHCP = !JGV.S(deviceDetails.outputFolderTerminal) ? deviceDetails.outputFolderTerminal : deviceDetails.outputFolder;
+                    config.InputFolder = !string.IsNullOrWhiteSpace(deviceDetails.inputFolderTerminal) ? deviceDetails.inputFolderTerminal : deviceDetails.inputFolder;
+                    config.DHCP = !string.IsNullOrWhiteSpace(deviceDetails.outputFolderTerminal) ? deviceDetails.outputFolderTerminal : deviceDetails.outputFolder;
                     TerminalConfigService.SaveTerminalConfig(config);
-                    merchantSystems.ipServidor = AGV.S(ServerAddress);
+                    merchantSystems.ipServidor = ServerAddress.Trim();
                     return AIV.S(merchantSystems);
                 }
                 else { return ""; }
             }
             catch (Exception ioe)
             {
-                YIV.S(AIV.S(ioe));
+                Trace.WriteLine(AIV.S(ioe));
             }
             return "";
         }
 
         public static string GetComponentsJson()
         {
-            string UdpOnlineTerminals = SMV.S(AIV.ul(AGV.S(ServerAddress)), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
+            string UdpOnlineTerminals = TCPConnection.GetConnection(AIV.ul(ServerAddress.Trim()), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
             return UdpOnlineTerminals;
         }
 
@@ -94,8 +94,8 @@ namespace integradorcoreterminal.Application
         {
             string jsonData = "";
             String[] args = new String[DataResources.ReadInt32(232)];
-            args[DataResources.ReadInt32(236)] = AMV.S();
-            return QMV.S(jsonData, args);
+            args[DataResources.ReadInt32(236)] = AIV.S(TerminalConfigService.GetComponents());
+            return string.Join(jsonData, args);
         }
     }
 }

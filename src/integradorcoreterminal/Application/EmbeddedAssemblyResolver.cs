@@ -21,11 +21,11 @@ namespace integradorcoreterminal.Application
 
 		static EmbeddedAssemblyResolver()
 		{
-			m_Ignore = ZRR.S();
-			m_Versions = MRR.S();
-			m_Exts = MRR.S();
-			GRR.S(m_Versions, StringResources.GetString(5015), StringResources.GetString(5044));
-			GRR.S(m_Versions, StringResources.GetString(5105), StringResources.GetString(5140));
+			m_Ignore = new Dictionary<string, bool>();
+			m_Versions = new Dictionary<string, string>();
+			m_Exts = new Dictionary<string, string>();
+			m_Versions.Add(StringResources.GetString(5015), StringResources.GetString(5044));
+			m_Versions.Add(StringResources.GetString(5105), StringResources.GetString(5140));
 		}
 
 		private static string GetCultureName(CultureInfo culture)
@@ -34,18 +34,18 @@ namespace integradorcoreterminal.Application
 			{
 				return "";
 			}
-			return NRR.S(culture);
+			return culture.Name;
 		}
 
 		private static Assembly FindLoadedAssembly(AssemblyName assemblyName)
 		{
-			AppDomain appDomain = RFR.S();
-			Assembly[] array = VFR.S(appDomain);
-			for (int i = DataResources.ReadInt32(1056); i < (int)AssemblyArrayLength.Of(array); i += DataResources.ReadInt32(1068))
+			AppDomain appDomain = AppDomain.CurrentDomain;
+			Assembly[] array = appDomain.GetAssemblies();
+			for (int i = DataResources.ReadInt32(1056); i < array.Length; i += DataResources.ReadInt32(1068))
 			{
 				Assembly assembly = array[i];
-				AssemblyName loadedName = SFR.S(assembly);
-				if (TRR.S(BRR.S(loadedName), BRR.S(assemblyName), (StringComparison)DataResources.ReadInt32(1060)) && TRR.S(GetCultureName(LRR.S(loadedName)), GetCultureName(LRR.S(assemblyName)), (StringComparison)DataResources.ReadInt32(1064)))
+				AssemblyName loadedName = assembly.GetName();
+				if (string.Equals(loadedName.Name, assemblyName.Name, (StringComparison)DataResources.ReadInt32(1060)) && string.Equals(GetCultureName(loadedName.CultureInfo), GetCultureName(assemblyName.CultureInfo), (StringComparison)DataResources.ReadInt32(1064)))
 				{
 					return assembly;
 				}
@@ -55,37 +55,37 @@ namespace integradorcoreterminal.Application
 
 		private static void CopyStream(Stream source, Stream destination)
 		{
-			byte[] array = WXR.S(DataResources.ReadInt32(1072));
+			byte[] array = new byte[DataResources.ReadInt32(1072)];
 			int count;
-			while ((count = OZV.S(source, array, DataResources.ReadInt32(1080), (int)ByteArrayLength.Of(array))) != 0)
+			while ((count = source.Read(array, DataResources.ReadInt32(1080), array.Length)) != 0)
 			{
-				LMV.S(destination, array, DataResources.ReadInt32(1076), count);
+				destination.Write(array, DataResources.ReadInt32(1076), count);
 			}
 		}
 
 		private static Stream GetResourceStream(string resourceName)
 		{
-			Assembly result = TUV.S();
-			if (KVR.S(resourceName, StringResources.GetString(4991)))
+			Assembly result = Assembly.GetExecutingAssembly();
+			if (resourceName.EndsWith(StringResources.GetString(4991)))
 			{
-				using (Stream compressedStream = FFR.S(result, resourceName))
+				using (Stream compressedStream = result.GetManifestResourceStream(resourceName))
 				{
-					using (DeflateStream deflateStream = XFR.S(compressedStream, (CompressionMode)DataResources.ReadInt32(1084)))
+					using (DeflateStream deflateStream = new DeflateStream(compressedStream, (CompressionMode)DataResources.ReadInt32(1084)))
 					{
-						MemoryStream result2 = SZV.S();
+						MemoryStream result2 = new MemoryStream();
 						CopyStream(deflateStream, result2);
-						HFR.S(result2, DataResources.ReadInt32(1088));
+						result2.Position = DataResources.ReadInt32(1088);
 						return result2;
 					}
 				}
 			}
-			return FFR.S(result, resourceName);
+			return result.GetManifestResourceStream(resourceName);
 		}
 
 		private static Stream GetResourceStream(Dictionary<string, string> resources, string name)
 		{
 			string text = null;
-			if (EFR.S(resources, name, ref text))
+			if (resources.TryGetValue(name, out text))
 			{
 				return GetResourceStream(text);
 			}
@@ -94,26 +94,26 @@ namespace integradorcoreterminal.Application
 
 		private static byte[] ReadStream(Stream stream)
 		{
-			byte[] b = WXR.S(checked((int)KFR.S(stream)));
+			byte[] b = new byte[checked((int)stream.Length)];
 
-			int num = OZV.S(stream, b, DataResources.ReadInt32(1092), (int)ByteArrayLength.Of(b));
+			int num = stream.Read(b, DataResources.ReadInt32(1092), b.Length);
 
 			return b;
 		}
 
 		private static Assembly LoadAssembly(Dictionary<string, string> versions, Dictionary<string, string> exts, AssemblyName assemblyName)
 		{
-			string text = AFR.S(BRR.S(assemblyName));
-			if (LRR.S(assemblyName) != null && !AZV.S(NRR.S(LRR.S(assemblyName))))
+			string text = assemblyName.Name.ToLowerInvariant();
+			if (assemblyName.CultureInfo != null && !string.IsNullOrEmpty(assemblyName.CultureInfo.Name))
 			{
-				text = XUV.S(StringResources.GetString(5000), NRR.S(LRR.S(assemblyName)), text);
+				text = string.Format(StringResources.GetString(5000), assemblyName.CultureInfo.Name, text);
 			}
 			byte[] array;
 			using (Stream assemblyStream = GetResourceStream(versions, text))
 			{
 				if (assemblyStream == null)
 				{
-					return VER.S;
+					return null;
 				}
 				array = ReadStream(assemblyStream);
 			}
@@ -122,22 +122,22 @@ namespace integradorcoreterminal.Application
 				if (symbolsStream != null)
 				{
 					byte[] symbols = ReadStream(symbolsStream);
-					return QFR.S(array, symbols);
+					return Assembly.Load(array, symbols);
 				}
 			}
-			return CFR.S(array);
+			return Assembly.Load(array);
 		}
 
 		public static Assembly ResolveAssembly(string name)
 		{
 			lock (m_Ignore)
 			{
-				if (PFR.S(m_Ignore, name))
+				if (m_Ignore.ContainsKey(name))
 				{
 					return null;
 				}
 			}
-			AssemblyName assemblyName = JFR.S(name);
+			AssemblyName assemblyName = new AssemblyName(name);
 			Assembly assembly = FindLoadedAssembly(assemblyName);
 			if (assembly != null)
 			{
@@ -148,11 +148,11 @@ namespace integradorcoreterminal.Application
 			{
 				lock (m_Ignore)
 				{
-					WFR.S(m_Ignore, name, DataResources.ReadInt32(1096) != 0);
+					m_Ignore[name] = DataResources.ReadInt32(1096) != 0;
 				}
-				if ((int)OFR.S(assemblyName) == DataResources.ReadInt32(1100))
+				if ((int)assemblyName.Flags == DataResources.ReadInt32(1100))
 				{
-					assembly = YFR.S(assemblyName);
+					assembly = Assembly.Load(assemblyName);
 				}
 			}
 			return assembly;
@@ -160,17 +160,17 @@ namespace integradorcoreterminal.Application
 
 		private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
 		{
-			return ResolveAssembly(IFR.S(args));
+			return ResolveAssembly(args.Name);
 		}
 
 		public static void Attach()
 		{
-			AppDomain appDomain = RFR.S();
+			AppDomain appDomain = AppDomain.CurrentDomain;
 			if (m_ResolveEventHandler == null)
 			{
 				m_ResolveEventHandler = new ResolveEventHandler(OnAssemblyResolve);
 			}
-			DFR.S(appDomain, m_ResolveEventHandler);
+			appDomain.AssemblyResolve += m_ResolveEventHandler;
 		}
 	}
 }

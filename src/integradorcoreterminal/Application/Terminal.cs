@@ -12,6 +12,9 @@ using System.Linq;
 
 using GizminNetworks;
 using GizminNetworks.Connections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
 
 namespace integradorcoreterminal.Application
 {
@@ -28,16 +31,16 @@ namespace integradorcoreterminal.Application
                 int sendFiles = DataResources.ReadInt32(904);
 
                 IPEndPoint BroadCast = GetEndPoint(serverIp);
-                IEnumerator<string> files = MVR.S(ZVR.S(inputFolder, StringResources.GetString(3415)));
+                IEnumerator<string> files = Directory.EnumerateFiles(inputFolder, StringResources.GetString(3415)).GetEnumerator();
                 try
                 {
-                    while (ABV.S(files))
+                    while (files.MoveNext())
                     {
-                        string currentFile = GVR.S(files);
-                        byte[] fileContent = UVR.S(currentFile);
-                        YIV.S(USR.S(StringResources.GetString(3426), fileContent), serverIp);
-                        XMV.S(StringResources.GetString(3517), fileContent, BroadCast);
-                        DVR.S(currentFile);
+                        string currentFile = files.Current;
+                        byte[] fileContent = File.ReadAllBytes(currentFile);
+                        Trace.WriteLine(string.Concat(StringResources.GetString(3426), fileContent), serverIp);
+                        UDPConnection.SendObject(StringResources.GetString(3517), fileContent, BroadCast);
+                        File.Delete(currentFile);
                         sendFiles += DataResources.ReadInt32(908);
                     }
                 }
@@ -45,14 +48,14 @@ namespace integradorcoreterminal.Application
                 {
                     if (files != null)
                     {
-                        GMV.S(files);
+                        files.Dispose();
                     }
                 }
-                return USR.S(StringResources.GetString(3564), sendFiles);
+                return string.Concat(StringResources.GetString(3564), sendFiles);
             }
             catch (Exception ex)
             {
-                Exception innerException = KUV.S(ex);
+                Exception innerException = ex.InnerException;
                 string str;
                 if (innerException == null)
                 {
@@ -60,10 +63,10 @@ namespace integradorcoreterminal.Application
                 }
                 else
                 {
-                    str = EUV.S(innerException);
+                    str = innerException.Message;
                 }
                 string str2 = str ?? string.Empty;
-                return XUV.S(StringResources.GetString(285), EUV.S(ex), str2);
+                return string.Format(StringResources.GetString(285), ex.Message, str2);
             }
         }
 
@@ -73,24 +76,24 @@ namespace integradorcoreterminal.Application
             {
                 string networkIdentifier = TerminalConfigService.GetIpAddress();
 
-                YIV.S(BGV.S(StringResources.GetString(3426), xmlData), networkIdentifier);
+                Trace.WriteLine(string.Concat(StringResources.GetString(3426), xmlData), networkIdentifier);
 
-                string result = ((Connection)SMV.S(AIV.ul(networkIdentifier), DataResources.ReadInt32(912) != 0)).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(916), xmlData);
+                string result = TCPConnection.GetConnection(AIV.ul(networkIdentifier), DataResources.ReadInt32(912) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(916), xmlData);
 
-                YUV.S(delegate
+                Task.Run(delegate
                 {
-                    YIV.S(BGV.S(StringResources.GetString(3721), result), networkIdentifier);
+                    Trace.WriteLine(string.Concat(StringResources.GetString(3721), result), networkIdentifier);
                 });
 
                 return result;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(StringResources.GetString(3660), EUV.S(ex)));
+                Trace.WriteLine(string.Format(StringResources.GetString(3660), ex.Message));
 
-                Exception innerException = KUV.S(ex);
-                string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                return XUV.S(StringResources.GetString(285), EUV.S(ex), innerMessage);
+                Exception innerException = ex.InnerException;
+                string innerMessage = (innerException == null ? null : innerException.Message) ?? string.Empty;
+                return string.Format(StringResources.GetString(285), ex.Message, innerMessage);
             }
         }
 
@@ -100,35 +103,35 @@ namespace integradorcoreterminal.Application
             {
                 bool res = AIV.F(inputFolder);
 
-                string nameFile = LVR.S(inputFolder);
+                string nameFile = File.ReadAllText(inputFolder);
 
                 #region Send value to DLL
 
                 string networkIdentifier = TerminalConfigService.GetIpAddress();
 
-                YIV.S(BGV.S(StringResources.GetString(3426), nameFile), networkIdentifier);
+                Trace.WriteLine(string.Concat(StringResources.GetString(3426), nameFile), networkIdentifier);
 
-                string resultDLL = ((Connection)SMV.S(AIV.ul(networkIdentifier), DataResources.ReadInt32(920) != 0)).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
+                string resultDLL = TCPConnection.GetConnection(AIV.ul(networkIdentifier), DataResources.ReadInt32(920) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
 
-                YIV.S(BGV.S(StringResources.GetString(3721), resultDLL), networkIdentifier);
+                Trace.WriteLine(string.Concat(StringResources.GetString(3721), resultDLL), networkIdentifier);
 
                 #endregion
 
                 string ip = TerminalConfigService.GetDHCP();
 
-                DVR.S(inputFolder);
+                File.Delete(inputFolder);
 
-                NVR.S(LNV.S(ip, WUV.S(StringResources.GetString(3796), TVR.S())), resultDLL);
+                File.WriteAllText(Path.Combine(ip, string.Format(StringResources.GetString(3796), Guid.NewGuid())), resultDLL);
 
                 return StringResources.GetString(3811);
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(StringResources.GetString(3660), EUV.S(ex)));
+                Trace.WriteLine(string.Format(StringResources.GetString(3660), ex.Message));
 
-                Exception innerException = KUV.S(ex);
-                string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                return XUV.S(StringResources.GetString(285), EUV.S(ex), innerMessage);
+                Exception innerException = ex.InnerException;
+                string innerMessage = (innerException == null ? null : innerException.Message) ?? string.Empty;
+                return string.Format(StringResources.GetString(285), ex.Message, innerMessage);
             }
         }
 
@@ -138,15 +141,15 @@ namespace integradorcoreterminal.Application
             {
                 string serialized = AIV.S(components);
 
-                YIV.S(BGV.S(StringResources.GetString(3858), serialized), serverIp);
+                Trace.WriteLine(string.Concat(StringResources.GetString(3858), serialized), serverIp);
 
-                XMV.S(StringResources.GetString(3915), components, GetEndPoint(serverIp));
+                UDPConnection.SendObject(StringResources.GetString(3915), components, GetEndPoint(serverIp));
 
                 return DataResources.ReadInt32(928) != 0;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
+                Trace.WriteLine(string.Format(StringResources.GetString(3952), ex.Message));
 
                 return DataResources.ReadInt32(932) != 0;
             }
@@ -162,19 +165,19 @@ namespace integradorcoreterminal.Application
             {
                 string serialized = AIV.S(components);
 
-                YIV.S(StringResources.GetString(3993), serialized);
+                Trace.WriteLine(StringResources.GetString(3993), serialized);
 
-                bool result = ((Connection)SMV.S(AIV.ul(TerminalConfigService.GetIpAddress()), DataResources.ReadInt32(940) != 0)).SendReceiveObject<List<Models.Component>, bool>(StringResources.GetString(4040), StringResources.GetString(4085), DataResources.ReadInt32(944), components);
+                bool result = TCPConnection.GetConnection(AIV.ul(TerminalConfigService.GetIpAddress()), DataResources.ReadInt32(940) != 0).SendReceiveObject<List<Models.Component>, bool>(StringResources.GetString(4040), StringResources.GetString(4085), DataResources.ReadInt32(944), components);
 
                 serialized = AIV.S(components);
 
-                YIV.S(StringResources.GetString(4134), SRR.S(ref result));
+                Trace.WriteLine(StringResources.GetString(4134), result.ToString());
 
                 return result;
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
+                Trace.WriteLine(string.Format(StringResources.GetString(3952), ex.Message));
 
                 return DataResources.ReadInt32(948) != 0;
             }
@@ -182,13 +185,13 @@ namespace integradorcoreterminal.Application
 
         private static IPEndPoint GetEndPoint(string serverIp = null)
         {
-            IPEndPoint result = EMV.S(IPAddress.Broadcast, CIV.cv);
+            IPEndPoint result = new IPEndPoint(IPAddress.Broadcast, CIV.cv);
             IPAddress serverAddress = null;
-            if (AZV.S(serverIp))
+            if (string.IsNullOrEmpty(serverIp))
                 return result;
 
-            if (VRR.S(serverIp, ref serverAddress))
-                result = EMV.S(serverAddress, CIV.cv);
+            if (IPAddress.TryParse(serverIp, out serverAddress))
+                result = new IPEndPoint(serverAddress, CIV.cv);
             return result;
         }
 
@@ -198,54 +201,54 @@ namespace integradorcoreterminal.Application
 
         public static async void GetJsonComponentsTerminal(string serverIp = null)
         {
-            await YUV.S(delegate
+            await Task.Run(delegate
             {
                 try
                 {
-                    YIV.S(StringResources.GetString(4336), serverIp);
+                    Trace.WriteLine(StringResources.GetString(4336), serverIp);
 
                     IPEndPoint ipEndpoint = GetEndPoint(serverIp);
 
-                    XMV.S(StringResources.GetString(4409), string.Empty, ipEndpoint);
+                    UDPConnection.SendObject(StringResources.GetString(4409), string.Empty, ipEndpoint);
                 }
                 catch (Exception ex)
                 {
-                    YIV.S(EUV.S(ex));
+                    Trace.WriteLine(ex.Message);
                 }
             });
         }
 
         public static void ServerIsActive(string path, string serverIp = null, int? countTerminalsInServer = null)
         {
-            YUV.S(delegate
+            Task.Run(delegate
             {
                 try
                 {
-                    DVR.S(LNV.S(path, StringResources.GetString(4456)));
+                    File.Delete(Path.Combine(path, StringResources.GetString(4456)));
 
                     string ipAddress = AIV.un();
-                    if (ReferenceEquals(ipAddress, VXR.S))
-                        throw OUV.S(StringResources.GetString(4491));
+                    if (ReferenceEquals(ipAddress, string.Empty))
+                        throw new Exception(StringResources.GetString(4491));
 
                     TerminalMachineInfo serverInfo = new TerminalMachineInfo();
                     serverInfo.IsServer = DataResources.ReadInt32(984) != 0;
                     serverInfo.ServerIp = serverIp;
-                    serverInfo.Date = NTV.S();
+                    serverInfo.Date = DateTime.Now;
                     serverInfo.MachineName = AIV.S();
                     serverInfo.Adapters = ERR.S();
                     serverInfo.CountTerminalsInServer = countTerminalsInServer;
 
-                    IPEndPoint ipEndpoint = EMV.S(IPAddress.Broadcast, CIV.cv);
+                    IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Broadcast, CIV.cv);
 
-                    YIV.S(StringResources.GetString(4544), WMV.S(ipEndpoint));
+                    Trace.WriteLine(StringResources.GetString(4544), ipEndpoint.ToString());
 
-                    XMV.S(StringResources.GetString(4583), AIV.S(serverInfo), ipEndpoint);
+                    UDPConnection.SendObject(StringResources.GetString(4583), AIV.S(serverInfo), ipEndpoint);
                 }
                 catch (Exception ex2)
                 {
-                    Exception innerException = KUV.S(ex2);
-                    string innerMessage = (innerException == null ? null : EUV.S(innerException)) ?? string.Empty;
-                    NVR.S(LNV.S(path, StringResources.GetString(4620)), BGV.S(EUV.S(ex2), innerMessage));
+                    Exception innerException = ex2.InnerException;
+                    string innerMessage = (innerException == null ? null : innerException.Message) ?? string.Empty;
+                    File.WriteAllText(Path.Combine(path, StringResources.GetString(4620)), string.Concat(ex2.Message, innerMessage));
                 }
             });
         }
@@ -256,60 +259,60 @@ namespace integradorcoreterminal.Application
 
         public void ListeningTerminal(string inputFolder, string outputFolder, string serverIp = null)
         {
-            YIV.S(StringResources.GetString(4185));
+            Trace.WriteLine(StringResources.GetString(4185));
 
-            string mainFolder = AIV.uo(VXR.S);
-            if (JNV.S(LNV.S(mainFolder, StringResources.GetString(4220))))
-                DVR.S(LNV.S(mainFolder, StringResources.GetString(4220)));
+            string mainFolder = AIV.uo(string.Empty);
+            if (File.Exists(Path.Combine(mainFolder, StringResources.GetString(4220))))
+                File.Delete(Path.Combine(mainFolder, StringResources.GetString(4220)));
 
             #region Datos
 
             GizminNetwork.AppendGlobalIncomingPacketHandler<byte[]>(StringResources.GetString(4245), async delegate (PacketHeader header, Connection connection, byte[] incomingBytes)
             {
-                await YUV.S(delegate
+                await Task.Run(delegate
                 {
                     try
                     {
-                        YIV.S(ORR.S(StringResources.GetString(4665), WUV.S(StringResources.GetString(4696), TVR.S()), incomingBytes), WMV.S(connection));
+                        Trace.WriteLine(string.Concat(StringResources.GetString(4665), string.Format(StringResources.GetString(4696), Guid.NewGuid()), incomingBytes), connection.ToString());
 
-                        YRR.S(LNV.S(outputFolder, WUV.S(StringResources.GetString(3796), TVR.S())), incomingBytes);
+                        File.WriteAllBytes(Path.Combine(outputFolder, string.Format(StringResources.GetString(3796), Guid.NewGuid())), incomingBytes);
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4717)), EUV.S(ex));
+                        File.WriteAllText(Path.Combine(mainFolder, StringResources.GetString(4717)), ex.Message);
                     }
                 });
             });
 
             GizminNetwork.AppendGlobalIncomingPacketHandler<string>(StringResources.GetString(4274), async delegate (PacketHeader header, Connection connection, string incomingString)
             {
-                await YUV.S(delegate
+                await Task.Run(delegate
                 {
                     try
                     {
-                        YIV.S(BGV.S(StringResources.GetString(4838), incomingString), WMV.S(connection));
+                        Trace.WriteLine(string.Concat(StringResources.GetString(4838), incomingString), connection.ToString());
 
-                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4909)), incomingString);
+                        File.WriteAllText(Path.Combine(mainFolder, StringResources.GetString(4909)), incomingString);
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4940)), EUV.S(ex));
+                        File.WriteAllText(Path.Combine(mainFolder, StringResources.GetString(4940)), ex.Message);
                     }
                 });
             });
 
             GizminNetwork.AppendGlobalIncomingPacketHandler<int>(StringResources.GetString(4307), async delegate (PacketHeader header, Connection connection, int incomingValue)
             {
-                await YUV.S(delegate
+                await Task.Run(delegate
                 {
                     try
                     {
-                        if ((JNV.S(LNV.S(mainFolder, StringResources.GetString(4456))) ? 1 : 0) == DataResources.ReadInt32(1000))
-                            NVR.S(LNV.S(mainFolder, StringResources.GetString(4456)), StringResources.GetString(4756));
+                        if ((File.Exists(Path.Combine(mainFolder, StringResources.GetString(4456))) ? 1 : 0) == DataResources.ReadInt32(1000))
+                            File.WriteAllText(Path.Combine(mainFolder, StringResources.GetString(4456)), StringResources.GetString(4756));
                     }
                     catch (Exception ex)
                     {
-                        NVR.S(LNV.S(mainFolder, StringResources.GetString(4791)), EUV.S(ex));
+                        File.WriteAllText(Path.Combine(mainFolder, StringResources.GetString(4791)), ex.Message);
                     }
                 });
             });
@@ -318,13 +321,13 @@ namespace integradorcoreterminal.Application
 
             try
             {
-                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), EMV.S(IPAddress.Any, CIV.cw), DataResources.ReadInt32(956) != 0);
+                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), new IPEndPoint(IPAddress.Any, CIV.cw), DataResources.ReadInt32(956) != 0);
 
-                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), EMV.S(IPAddress.Any, CIV.cw), DataResources.ReadInt32(964) != 0);
+                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), new IPEndPoint(IPAddress.Any, CIV.cw), DataResources.ReadInt32(964) != 0);
             }
             catch (Exception ex)
             {
-                YIV.S(WUV.S(StringResources.GetString(3952), EUV.S(ex)));
+                Trace.WriteLine(string.Format(StringResources.GetString(3952), ex.Message));
             }
         }
         #endregion

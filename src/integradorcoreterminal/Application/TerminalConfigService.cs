@@ -11,6 +11,8 @@ using ServiceStack.Text;
 using Microsoft.Win32;
 
 using integradorcoreterminal.Models;
+using System.Diagnostics;
+using System.IO;
 
 namespace integradorcoreterminal.Application
 {
@@ -25,8 +27,8 @@ namespace integradorcoreterminal.Application
             }
             catch (Exception ex)
             {
-                YIV.S(WMV.S(ex));
-                return SER.S;
+                Trace.WriteLine(ex.ToString());
+                return null;
             }
         }
         #endregion
@@ -64,18 +66,18 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                if ((JNV.S(CIV.O) ? 1 : 0) == DataResources.ReadInt32(1052))
-                    return BXR.S;
+                if ((File.Exists(CIV.O) ? 1 : 0) == DataResources.ReadInt32(1052))
+                    return null;
 
-                string value = QIV.V(LVR.S(CIV.O), GTV.S());
+                string value = QIV.V(File.ReadAllText(CIV.O), Environment.MachineName);
                 TerminalConfig terminalConfigSend = ServiceStack.Text.JsonSerializer.DeserializeFromString<TerminalConfig>(value);
 
                 return terminalConfigSend;
             }
             catch (Exception ex)
             {
-                YIV.S(WMV.S(ex));
-                return BXR.S;
+                Trace.WriteLine(ex.ToString());
+                return null;
             }
         }
 
@@ -84,12 +86,12 @@ namespace integradorcoreterminal.Application
             try
             {
                 string value = AIV.S(terminalConfig);
-                string value2 = QIV.S(value, GTV.S());
-                NVR.S(CIV.O, value2);
+                string value2 = QIV.S(value, Environment.MachineName);
+                File.WriteAllText(CIV.O, value2);
             }
             catch (Exception ex)
             {
-                YIV.S(WMV.S(ex));
+                Trace.WriteLine(ex.ToString());
             }
         }
     }
