@@ -79,7 +79,7 @@ namespace integradorcoreterminal.Tests
         public void ComponentsRequestIsAnsweredWithTheLocalComponents()
         {
             Register("{}");
-            var connection = TCPConnection.GetConnection(new ConnectionInfo("127.0.0.1", CIV.cv), true);
+            var connection = TCPConnection.GetConnection(new ConnectionInfo("127.0.0.1", Constants.ServerPort), true);
 
             string reply = connection.SendReceiveObject<string, string>("ce/m", "ce/m/r", 5000, "");
 
@@ -141,7 +141,7 @@ namespace integradorcoreterminal.Tests
             string flag = Path.Combine(main, StringResources.GetString(4456));
             File.Delete(flag);
             new Terminal().ListeningTerminal(NewFolder(), output, "127.0.0.1");
-            var terminal = new IPEndPoint(IPAddress.Loopback, CIV.cw);
+            var terminal = new IPEndPoint(IPAddress.Loopback, Constants.TerminalPort);
 
             Terminal.GetJsonComponentsTerminal("::1");
             Terminal.GetJsonComponentsTerminal("127.0.0.1");

@@ -32,10 +32,10 @@ namespace integradorcoreterminal.Tests
             On("Con/i", (c, mac) => c.SendObject("Pin", Merchant));
             On("get_comp/v/a", (c, s) => c.SendObject("", Components));
             On(StringResources.GetString(3517), (c, xml) => { Xml.Add(xml); c.SendObject(StringResources.GetString(3609), Answer(xml)); });
-            On(StringResources.GetString(4409), (c, s) => UDPConnection.SendObject(StringResources.GetString(4274), Components, new IPEndPoint(IPAddress.Loopback, CIV.cw)));
+            On(StringResources.GetString(4409), (c, s) => UDPConnection.SendObject(StringResources.GetString(4274), Components, new IPEndPoint(IPAddress.Loopback, Constants.TerminalPort)));
             On(StringResources.GetString(4583), (c, json) => Announcements.Add(json));
-            Connection.StartListening(ConnectionType.TCP, new IPEndPoint(IPAddress.Loopback, CIV.cv), false);
-            Connection.StartListening(ConnectionType.UDP, new IPEndPoint(IPAddress.Loopback, CIV.cv), false);
+            Connection.StartListening(ConnectionType.TCP, new IPEndPoint(IPAddress.Loopback, Constants.ServerPort), false);
+            Connection.StartListening(ConnectionType.UDP, new IPEndPoint(IPAddress.Loopback, Constants.ServerPort), false);
 
             var http = new HttpListener();
             http.Prefixes.Add("http://127.0.0.1:80/");

@@ -16,14 +16,14 @@ namespace integradorcoreterminal.Tests
 
             Assert.Equal("127.0.0.1", TerminalConfigService.GetIpAddress());
             Assert.Equal("/tmp/out", TerminalConfigService.GetDHCP());
-            Assert.DoesNotContain("127.0.0.1", File.ReadAllText(CIV.O));
+            Assert.DoesNotContain("127.0.0.1", File.ReadAllText(Constants.TerminalConfigPath));
         }
 
         [Fact]
         public void CipherWithoutAPasswordUsesTheKeyPass()
         {
-            QIV.KeyPass = "key";
-            Assert.Equal("config", QIV.V(QIV.S("config"), "key"));
+            Cipher.KeyPass = "key";
+            Assert.Equal("config", Cipher.Decrypt(Cipher.Encrypt("config"), "key"));
         }
     }
 }

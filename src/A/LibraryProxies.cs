@@ -1,7 +1,7 @@
 namespace A
 {
-    // Proxies of library members that ResourceDecryptor calls, and two of this machine, one class
-    // each, in the style of Proxies.cs.
+    // Proxies of library members that ResourceDecryptor calls, one class each, in the style of
+    // Proxies.cs.
     internal sealed class VHR
     {
         internal static int S(string value, char c) => value.IndexOf(c);
@@ -20,16 +20,6 @@ namespace A
     internal sealed class EHR
     {
         internal static char S(string value, int index) => value[index];
-    }
-
-    internal sealed class DIV
-    {
-        internal static string S() => System.Linq.Enumerable.FirstOrDefault(AIV.LiveInterfaces())?.GetPhysicalAddress().ToString() ?? string.Empty;
-    }
-
-    internal sealed class ERR
-    {
-        internal static System.Collections.Generic.List<NetworkAdapterInfo> S() => System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(), n => new NetworkAdapterInfo { AdapterName = n.Name, IpdAddress = AIV.Ipv4Address(n), MacAddress = n.GetPhysicalAddress().ToString() }));
     }
 
     internal sealed class GZV

@@ -28,15 +28,15 @@ namespace IntegradorServer
             On<string>("get_comp/v/a", (connection, _) => connection.SendObject("", components));
             On<string>(StringResources.GetString(3517), (connection, xml) => connection.SendObject(StringResources.GetString(3609), Answer(xml)));
             On<string>(StringResources.GetString(4409), (connection, _) =>
-                UDPConnection.SendObject(StringResources.GetString(4274), components, new IPEndPoint(connection.ConnectionInfo.RemoteEndPoint.Address, CIV.cw)));
+                UDPConnection.SendObject(StringResources.GetString(4274), components, new IPEndPoint(connection.ConnectionInfo.RemoteEndPoint.Address, Constants.TerminalPort)));
             On<string>(StringResources.GetString(4583), (connection, announcement) => { });
 
-            Connection.StartListening(ConnectionType.TCP, new IPEndPoint(IPAddress.Any, CIV.cv), false);
-            Connection.StartListening(ConnectionType.UDP, new IPEndPoint(IPAddress.Any, CIV.cv), false);
+            Connection.StartListening(ConnectionType.TCP, new IPEndPoint(IPAddress.Any, Constants.ServerPort), false);
+            Connection.StartListening(ConnectionType.UDP, new IPEndPoint(IPAddress.Any, Constants.ServerPort), false);
             var http = new HttpListener();
             http.Prefixes.Add("http://*:80/");
             http.Start();
-            Console.WriteLine("listening on port " + CIV.cv + " (TCP, UDP) and 80 (HTTP)");
+            Console.WriteLine("listening on port " + Constants.ServerPort + " (TCP, UDP) and 80 (HTTP)");
             while (true)
             {
                 var context = http.GetContext();

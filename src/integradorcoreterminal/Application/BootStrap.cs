@@ -18,12 +18,12 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                List<ConnectionListenerBase> listeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(176), new IPEndPoint(IPAddress.Any, CIV.cv), DataResources.ReadInt32(180) != 0);
-                List<ConnectionListenerBase> otherListeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(184), new IPEndPoint(IPAddress.Any, CIV.cv), DataResources.ReadInt32(188) != 0);
+                List<ConnectionListenerBase> listeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(176), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(180) != 0);
+                List<ConnectionListenerBase> otherListeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(184), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(188) != 0);
             }
             catch (Exception Exception)
             {
-                Trace.WriteLine(AIV.S(Exception));
+                Trace.WriteLine(Helpers.ToJson(Exception));
             }
             //Conectar por lan hasta tener uno disponible
             try
@@ -47,7 +47,7 @@ namespace integradorcoreterminal.Application
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
                 Trace.WriteLine(StringResources.GetString(336), StringResources.GetString(423));
-                UDPConnection.SendObject(StringResources.GetString(474), StringResources.GetString(517), new IPEndPoint(IPAddress.Broadcast, CIV.cv));
+                UDPConnection.SendObject(StringResources.GetString(474), StringResources.GetString(517), new IPEndPoint(IPAddress.Broadcast, Constants.ServerPort));
                 TimeSpan elapsed = stopwatch.Elapsed;
                 while (ServerAddress.Trim() == "" ? (elapsed.TotalSeconds > DataResources.ReadInt32(200)) == (DataResources.ReadInt32(204) != 0) : DataResources.ReadInt32(208) != 0)
                 {
@@ -58,7 +58,7 @@ namespace integradorcoreterminal.Application
                 if (ServerAddress.Trim() != "")
                 {
                     Trace.WriteLine("tcp://{0}", ServerAddress.Trim());
-                    string response = TCPConnection.GetConnection(AIV.ul(ServerAddress.Trim()), DataResources.ReadInt32(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", DataResources.ReadInt32(220), DIV.S());
+                    string response = TCPConnection.GetConnection(new ConnectionInfo(ServerAddress.Trim(), Constants.ServerPort), DataResources.ReadInt32(216) != 0).SendReceiveObject<string, string>("Con/i", "Pin", DataResources.ReadInt32(220), Helpers.MacAddress());
                     Trace.WriteLine(string.Concat("AST::SERVER :: ", response), ServerAddress.Trim());
 
                     TerminalConfig config = new TerminalConfig();
@@ -66,27 +66,27 @@ namespace integradorcoreterminal.Application
 
                     IntegradorSettings deviceDetails = ServiceStack.Text.JsonSerializer.DeserializeFromString<IntegradorSettings>(merchantSystems.MerchantJSON);
                     config.Components = merchantSystems.ComponentsInUse;
-                    config.MacAddress = DIV.S();
+                    config.MacAddress = Helpers.MacAddress();
                     config.IpAddress = ServerAddress;
                     config.MerchantSystem = merchantSystems;
                     config.InputFolder = !string.IsNullOrWhiteSpace(deviceDetails.inputFolderTerminal) ? deviceDetails.inputFolderTerminal : deviceDetails.inputFolder;
                     config.DHCP = !string.IsNullOrWhiteSpace(deviceDetails.outputFolderTerminal) ? deviceDetails.outputFolderTerminal : deviceDetails.outputFolder;
                     TerminalConfigService.SaveTerminalConfig(config);
                     merchantSystems.ipServidor = ServerAddress.Trim();
-                    return AIV.S(merchantSystems);
+                    return Helpers.ToJson(merchantSystems);
                 }
                 else { return ""; }
             }
             catch (Exception ioe)
             {
-                Trace.WriteLine(AIV.S(ioe));
+                Trace.WriteLine(Helpers.ToJson(ioe));
             }
             return "";
         }
 
         public static string GetComponentsJson()
         {
-            string UdpOnlineTerminals = TCPConnection.GetConnection(AIV.ul(ServerAddress.Trim()), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
+            string UdpOnlineTerminals = TCPConnection.GetConnection(new ConnectionInfo(ServerAddress.Trim(), Constants.ServerPort), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
             return UdpOnlineTerminals;
         }
 
@@ -94,7 +94,7 @@ namespace integradorcoreterminal.Application
         {
             string jsonData = "";
             String[] args = new String[DataResources.ReadInt32(232)];
-            args[DataResources.ReadInt32(236)] = AIV.S(TerminalConfigService.GetComponents());
+            args[DataResources.ReadInt32(236)] = Helpers.ToJson(TerminalConfigService.GetComponents());
             return string.Join(jsonData, args);
         }
     }

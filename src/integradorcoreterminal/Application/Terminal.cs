@@ -78,7 +78,7 @@ namespace integradorcoreterminal.Application
 
                 Trace.WriteLine(string.Concat(StringResources.GetString(3426), xmlData), networkIdentifier);
 
-                string result = TCPConnection.GetConnection(AIV.ul(networkIdentifier), DataResources.ReadInt32(912) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(916), xmlData);
+                string result = TCPConnection.GetConnection(new ConnectionInfo(networkIdentifier, Constants.ServerPort), DataResources.ReadInt32(912) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(916), xmlData);
 
                 Task.Run(delegate
                 {
@@ -101,7 +101,7 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                bool res = AIV.F(inputFolder);
+                bool res = Helpers.CanOpenExclusively(inputFolder);
 
                 string nameFile = File.ReadAllText(inputFolder);
 
@@ -111,7 +111,7 @@ namespace integradorcoreterminal.Application
 
                 Trace.WriteLine(string.Concat(StringResources.GetString(3426), nameFile), networkIdentifier);
 
-                string resultDLL = TCPConnection.GetConnection(AIV.ul(networkIdentifier), DataResources.ReadInt32(920) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
+                string resultDLL = TCPConnection.GetConnection(new ConnectionInfo(networkIdentifier, Constants.ServerPort), DataResources.ReadInt32(920) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
 
                 Trace.WriteLine(string.Concat(StringResources.GetString(3721), resultDLL), networkIdentifier);
 
@@ -139,7 +139,7 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                string serialized = AIV.S(components);
+                string serialized = Helpers.ToJson(components);
 
                 Trace.WriteLine(string.Concat(StringResources.GetString(3858), serialized), serverIp);
 
@@ -163,13 +163,13 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                string serialized = AIV.S(components);
+                string serialized = Helpers.ToJson(components);
 
                 Trace.WriteLine(StringResources.GetString(3993), serialized);
 
-                bool result = TCPConnection.GetConnection(AIV.ul(TerminalConfigService.GetIpAddress()), DataResources.ReadInt32(940) != 0).SendReceiveObject<List<Models.Component>, bool>(StringResources.GetString(4040), StringResources.GetString(4085), DataResources.ReadInt32(944), components);
+                bool result = TCPConnection.GetConnection(new ConnectionInfo(TerminalConfigService.GetIpAddress(), Constants.ServerPort), DataResources.ReadInt32(940) != 0).SendReceiveObject<List<Models.Component>, bool>(StringResources.GetString(4040), StringResources.GetString(4085), DataResources.ReadInt32(944), components);
 
-                serialized = AIV.S(components);
+                serialized = Helpers.ToJson(components);
 
                 Trace.WriteLine(StringResources.GetString(4134), result.ToString());
 
@@ -185,13 +185,13 @@ namespace integradorcoreterminal.Application
 
         private static IPEndPoint GetEndPoint(string serverIp = null)
         {
-            IPEndPoint result = new IPEndPoint(IPAddress.Broadcast, CIV.cv);
+            IPEndPoint result = new IPEndPoint(IPAddress.Broadcast, Constants.ServerPort);
             IPAddress serverAddress = null;
             if (string.IsNullOrEmpty(serverIp))
                 return result;
 
             if (IPAddress.TryParse(serverIp, out serverAddress))
-                result = new IPEndPoint(serverAddress, CIV.cv);
+                result = new IPEndPoint(serverAddress, Constants.ServerPort);
             return result;
         }
 
@@ -226,7 +226,7 @@ namespace integradorcoreterminal.Application
                 {
                     File.Delete(Path.Combine(path, StringResources.GetString(4456)));
 
-                    string ipAddress = AIV.un();
+                    string ipAddress = Helpers.LocalIpv4Address();
                     if (ReferenceEquals(ipAddress, string.Empty))
                         throw new Exception(StringResources.GetString(4491));
 
@@ -234,15 +234,15 @@ namespace integradorcoreterminal.Application
                     serverInfo.IsServer = DataResources.ReadInt32(984) != 0;
                     serverInfo.ServerIp = serverIp;
                     serverInfo.Date = DateTime.Now;
-                    serverInfo.MachineName = AIV.S();
-                    serverInfo.Adapters = ERR.S();
+                    serverInfo.MachineName = Environment.MachineName;
+                    serverInfo.Adapters = Helpers.NetworkAdapters();
                     serverInfo.CountTerminalsInServer = countTerminalsInServer;
 
-                    IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Broadcast, CIV.cv);
+                    IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Broadcast, Constants.ServerPort);
 
                     Trace.WriteLine(StringResources.GetString(4544), ipEndpoint.ToString());
 
-                    UDPConnection.SendObject(StringResources.GetString(4583), AIV.S(serverInfo), ipEndpoint);
+                    UDPConnection.SendObject(StringResources.GetString(4583), Helpers.ToJson(serverInfo), ipEndpoint);
                 }
                 catch (Exception ex2)
                 {
@@ -261,7 +261,7 @@ namespace integradorcoreterminal.Application
         {
             Trace.WriteLine(StringResources.GetString(4185));
 
-            string mainFolder = AIV.uo(string.Empty);
+            string mainFolder = Helpers.ProgramFolderPath(string.Empty);
             if (File.Exists(Path.Combine(mainFolder, StringResources.GetString(4220))))
                 File.Delete(Path.Combine(mainFolder, StringResources.GetString(4220)));
 
@@ -321,9 +321,9 @@ namespace integradorcoreterminal.Application
 
             try
             {
-                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), new IPEndPoint(IPAddress.Any, CIV.cw), DataResources.ReadInt32(956) != 0);
+                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(956) != 0);
 
-                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), new IPEndPoint(IPAddress.Any, CIV.cw), DataResources.ReadInt32(964) != 0);
+                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(964) != 0);
             }
             catch (Exception ex)
             {

@@ -66,10 +66,10 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                if ((File.Exists(CIV.O) ? 1 : 0) == DataResources.ReadInt32(1052))
+                if ((File.Exists(Constants.TerminalConfigPath) ? 1 : 0) == DataResources.ReadInt32(1052))
                     return null;
 
-                string value = QIV.V(File.ReadAllText(CIV.O), Environment.MachineName);
+                string value = Cipher.Decrypt(File.ReadAllText(Constants.TerminalConfigPath), Environment.MachineName);
                 TerminalConfig terminalConfigSend = ServiceStack.Text.JsonSerializer.DeserializeFromString<TerminalConfig>(value);
 
                 return terminalConfigSend;
@@ -85,9 +85,9 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                string value = AIV.S(terminalConfig);
-                string value2 = QIV.S(value, Environment.MachineName);
-                File.WriteAllText(CIV.O, value2);
+                string value = Helpers.ToJson(terminalConfig);
+                string value2 = Cipher.Encrypt(value, Environment.MachineName);
+                File.WriteAllText(Constants.TerminalConfigPath, value2);
             }
             catch (Exception ex)
             {

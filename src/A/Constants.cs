@@ -1,6 +1,6 @@
 namespace A
 {
-    internal sealed class CIV
+    internal sealed class Constants
     {
         internal static string S;
 
@@ -36,18 +36,18 @@ namespace A
 
         internal static string L;
 
-        internal static int cv = DataResources.ReadInt32(256);
+        internal static int ServerPort = DataResources.ReadInt32(256);
 
-        internal static int cw = DataResources.ReadInt32(260);
+        internal static int TerminalPort = DataResources.ReadInt32(260);
 
         internal static string Y = StringResources.GetString(1155);
 
-        internal static string O = AIV.uo(StringResources.GetString(1220));
+        internal static string TerminalConfigPath = Helpers.ProgramFolderPath(StringResources.GetString(1220));
 
-        internal static string W = AIV.uo(StringResources.GetString(1257));
+        internal static string W = Helpers.ProgramFolderPath(StringResources.GetString(1257));
 
-        internal static string J = AIV.uo(StringResources.GetString(1294));
+        internal static string J = Helpers.ProgramFolderPath(StringResources.GetString(1294));
 
-        internal static string P = AIV.uo(StringResources.GetString(1335));
+        internal static string P = Helpers.ProgramFolderPath(StringResources.GetString(1335));
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace A
 {
-    internal static class QIV
+    internal static class Cipher
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static string keyPass;
@@ -19,7 +19,7 @@ namespace A
             set { keyPass = value; }
         }
 
-        internal static string S(string text, string password = null)
+        internal static string Encrypt(string text, string password = null)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -97,7 +97,7 @@ namespace A
             }
         }
 
-        internal static string V(string text, string password = null)
+        internal static string Decrypt(string text, string password = null)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -191,7 +191,7 @@ namespace A
             return randomBytes;
         }
 
-        internal static byte[] R(byte[] data, string password)
+        internal static byte[] EncryptBytes(byte[] data, string password)
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
@@ -206,7 +206,7 @@ namespace A
             return memoryStream.ToArray();
         }
 
-        internal static byte[] F(byte[] data, string password)
+        internal static byte[] DecryptBytes(byte[] data, string password)
         {
             System.Security.Cryptography.Rijndael rijndael = Rijndael.Create();
             System.Security.Cryptography.Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, salt);
