@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
-using A;
+using integradorcoreterminal.Infrastructure;
 using GizminNetworks.Connections;
 using integradorcoreterminal.Application;
 using integradorcoreterminal.Models;

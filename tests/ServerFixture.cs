@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Net;
 using System.Threading;
-using A;
+using integradorcoreterminal.Infrastructure;
 using GizminNetworks;
 using GizminNetworks.Connections;
 using Xunit;

@@ -1,5 +1,5 @@
 using System.IO;
-using A;
+using integradorcoreterminal.Infrastructure;
 using integradorcoreterminal.Application;
 using integradorcoreterminal.Models;
 using Xunit;

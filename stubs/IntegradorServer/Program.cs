@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Xml.Linq;
-using A;
+using integradorcoreterminal.Infrastructure;
 using GizminNetworks;
 using GizminNetworks.Connections;
 

@@ -5,7 +5,7 @@ using System.Net;
 using System.Threading.Tasks;
 using GizminNetworks;
 using GizminNetworks.Connections;
-using A;
+using integradorcoreterminal.Infrastructure;
 using integradorcoreterminal.Models;
 
 namespace integradorcoreterminal.Application

@@ -1,4 +1,4 @@
-using A;
+using integradorcoreterminal.Infrastructure;
 
 using System;
 using System.Collections.Generic;

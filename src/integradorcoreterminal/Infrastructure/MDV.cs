@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Reflection.Emit;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
     internal sealed class MDV
     {

@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System;
 using System.Text;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
     internal static class Cipher
     {

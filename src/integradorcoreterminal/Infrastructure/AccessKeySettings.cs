@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	/// <summary>
 	/// Plain holder for the access key (ChaveAcesso) and the GetSc flag. Until set they are null

@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	/// <summary>
 	/// Holds the decoded embedded resource as one static byte array. Every reader here takes a byte

@@ -1,4 +1,4 @@
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
     // Proxies of library members that ResourceDecryptor calls, one class each, in the style of
     // Proxies.cs.

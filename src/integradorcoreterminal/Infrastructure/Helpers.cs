@@ -5,7 +5,7 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
     /// <summary>
     /// Helpers of the program's folder, this machine and JSON.

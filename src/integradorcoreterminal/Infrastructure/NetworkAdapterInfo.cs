@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	/// <summary>
 	/// One network adapter of a machine: name, IP address and MAC address as plain strings, null

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	/// <summary>
 	/// Describes the terminal's machine. Adapters starts null, not empty, and Date starts at

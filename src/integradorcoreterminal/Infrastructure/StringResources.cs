@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	/// <summary>
 	/// Supplies strings from the decoded embedded resource, looked up by byte offset.

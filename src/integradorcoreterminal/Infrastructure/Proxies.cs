@@ -1,4 +1,4 @@
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
     internal sealed class MulticastDelegateTypeProxy
     {

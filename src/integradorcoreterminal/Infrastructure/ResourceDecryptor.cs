@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Security;
 using System.Security.Cryptography;
 
-namespace A
+namespace integradorcoreterminal.Infrastructure
 {
 	internal sealed class ResourceDecryptor
 	{
