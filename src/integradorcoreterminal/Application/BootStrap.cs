@@ -18,12 +18,12 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                List<ConnectionListenerBase> listeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(176), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(180) != 0);
-                List<ConnectionListenerBase> otherListeners = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(184), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(188) != 0);
+                Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(176), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(180) != 0);
+                Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(184), new IPEndPoint(IPAddress.Any, Constants.ServerPort), DataResources.ReadInt32(188) != 0);
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                Trace.WriteLine(Helpers.ToJson(Exception));
+                Trace.WriteLine(Helpers.ToJson(ex));
             }
             //Conectar por lan hasta tener uno disponible
             try
@@ -86,8 +86,7 @@ namespace integradorcoreterminal.Application
 
         public static string GetComponentsJson()
         {
-            string UdpOnlineTerminals = TCPConnection.GetConnection(new ConnectionInfo(ServerAddress.Trim(), Constants.ServerPort), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
-            return UdpOnlineTerminals;
+            return TCPConnection.GetConnection(new ConnectionInfo(ServerAddress.Trim(), Constants.ServerPort), DataResources.ReadInt32(224) != 0).SendReceiveObject<string, string>("get_comp/v/a", "", DataResources.ReadInt32(228), "");
         }
 
         public string GetComponentsLocal(string path)

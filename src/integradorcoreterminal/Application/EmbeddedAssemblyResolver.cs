@@ -65,10 +65,10 @@ namespace integradorcoreterminal.Application
 
 		private static Stream GetResourceStream(string resourceName)
 		{
-			Assembly result = Assembly.GetExecutingAssembly();
+			Assembly assembly = Assembly.GetExecutingAssembly();
 			if (resourceName.EndsWith(StringResources.GetString(4991)))
 			{
-				using (Stream compressedStream = result.GetManifestResourceStream(resourceName))
+				using (Stream compressedStream = assembly.GetManifestResourceStream(resourceName))
 				{
 					using (DeflateStream deflateStream = new DeflateStream(compressedStream, (CompressionMode)DataResources.ReadInt32(1084)))
 					{
@@ -79,7 +79,7 @@ namespace integradorcoreterminal.Application
 					}
 				}
 			}
-			return result.GetManifestResourceStream(resourceName);
+			return assembly.GetManifestResourceStream(resourceName);
 		}
 
 		private static Stream GetResourceStream(Dictionary<string, string> resources, string name)
@@ -96,7 +96,7 @@ namespace integradorcoreterminal.Application
 		{
 			byte[] b = new byte[checked((int)stream.Length)];
 
-			int num = stream.Read(b, DataResources.ReadInt32(1092), b.Length);
+			stream.Read(b, DataResources.ReadInt32(1092), b.Length);
 
 			return b;
 		}

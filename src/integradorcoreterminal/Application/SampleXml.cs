@@ -20,14 +20,14 @@ namespace integradorcoreterminal.Application
             // callers never receive an exception.
             try
             {
-                var  sample2 = "";
-                var sample = GizminNetworks.Lib.Communication.Http.Request.Get(sample2, ServerAddress.Resolve());
-                var cm = ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Models.Component>>(sample);
+                var resource = "";
+                var json = GizminNetworks.Lib.Communication.Http.Request.Get(resource, ServerAddress.Resolve());
+                var components = ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Models.Component>>(json);
 
                 // Takes the first component, in server order, that owns a method with this id. The
                 // result is null when none does.
-                var f =  cm.Where(s => s.Methods.Select(x => x.Id).Contains(id)).FirstOrDefault();
-                return SampleXmlGenerator(f, id);
+                var component = components.Where(s => s.Methods.Select(x => x.Id).Contains(id)).FirstOrDefault();
+                return SampleXmlGenerator(component, id);
             }
             catch (Exception e)
             {

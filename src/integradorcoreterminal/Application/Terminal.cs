@@ -101,27 +101,27 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                bool res = Helpers.CanOpenExclusively(inputFolder);
+                Helpers.CanOpenExclusively(inputFolder);
 
-                string nameFile = File.ReadAllText(inputFolder);
+                string xmlData = File.ReadAllText(inputFolder);
 
                 #region Send value to DLL
 
                 string networkIdentifier = TerminalConfigService.GetIpAddress();
 
-                Trace.WriteLine(string.Concat(StringResources.GetString(3426), nameFile), networkIdentifier);
+                Trace.WriteLine(string.Concat(StringResources.GetString(3426), xmlData), networkIdentifier);
 
-                string resultDLL = TCPConnection.GetConnection(new ConnectionInfo(networkIdentifier, Constants.ServerPort), DataResources.ReadInt32(920) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), nameFile);
+                string resultDLL = TCPConnection.GetConnection(new ConnectionInfo(networkIdentifier, Constants.ServerPort), DataResources.ReadInt32(920) != 0).SendReceiveObject<string, string>(StringResources.GetString(3517), StringResources.GetString(3609), DataResources.ReadInt32(924), xmlData);
 
                 Trace.WriteLine(string.Concat(StringResources.GetString(3721), resultDLL), networkIdentifier);
 
                 #endregion
 
-                string ip = TerminalConfigService.GetDHCP();
+                string outputFolder = TerminalConfigService.GetDHCP();
 
                 File.Delete(inputFolder);
 
-                File.WriteAllText(Path.Combine(ip, string.Format(StringResources.GetString(3796), Guid.NewGuid())), resultDLL);
+                File.WriteAllText(Path.Combine(outputFolder, string.Format(StringResources.GetString(3796), Guid.NewGuid())), resultDLL);
 
                 return StringResources.GetString(3811);
             }
@@ -321,9 +321,9 @@ namespace integradorcoreterminal.Application
 
             try
             {
-                List<ConnectionListenerBase> result = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(956) != 0);
+                Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(952), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(956) != 0);
 
-                List<ConnectionListenerBase> result2 = Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(964) != 0);
+                Connection.StartListening<IPEndPoint>((ConnectionType)DataResources.ReadInt32(960), new IPEndPoint(IPAddress.Any, Constants.TerminalPort), DataResources.ReadInt32(964) != 0);
             }
             catch (Exception ex)
             {

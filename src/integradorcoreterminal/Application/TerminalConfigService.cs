@@ -85,9 +85,9 @@ namespace integradorcoreterminal.Application
         {
             try
             {
-                string value = Helpers.ToJson(terminalConfig);
-                string value2 = Cipher.Encrypt(value, Environment.MachineName);
-                File.WriteAllText(Constants.TerminalConfigPath, value2);
+                string json = Helpers.ToJson(terminalConfig);
+                string encrypted = Cipher.Encrypt(json, Environment.MachineName);
+                File.WriteAllText(Constants.TerminalConfigPath, encrypted);
             }
             catch (Exception ex)
             {
